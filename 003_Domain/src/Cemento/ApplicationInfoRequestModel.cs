@@ -1,0 +1,10 @@
+namespace Domain.Cemento
+{
+    /// <summary>
+    /// Identifies the calling application.
+    /// </summary>
+    public class ApplicationInfoRequestModel
+    {
+        public string ApplicationIdentifier { get; set; }
+    }
+}

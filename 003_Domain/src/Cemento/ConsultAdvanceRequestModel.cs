@@ -1,0 +1,10 @@
+namespace Domain.Cemento
+{
+    /// <summary>
+    /// Asks for the advances of one client.
+    /// </summary>
+    public class ConsultAdvanceRequestModel
+    {
+        public string ClientCode { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Domain.Cemento.Request
+{
+    /// <summary>
+    /// Placeholder type with no members.
+    /// </summary>
+    public class ComboDetailRequestModel
+    {
+        public ComboDetailRequestModel()
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Newtonsoft.Json;
+
+namespace Domain.Models.ScoreExperience
+{
+    /// <summary>
+    /// A score submission, holding the rating, its text and the survey identifiers.
+    /// </summary>
+    public class ScoreRequestModel
+    {
+        public ScoreDataModel Data { get; set; }
+        public int Quality { get; set; }
+        public string QualityText { get; set; }
+        public string ResponseId { get; set; }
+        public string SurveyId { get; set; }
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace Infraestructure.Cemento.DTO.Request.Financial
+{
+    /// <summary>
+    /// Serialized under the C# member name, since no JsonProperty is set.
+    /// </summary>
+    public class GenerateReportRequestDTO
+    {
+        public string ClientCode { get; set; }
+    }
+}

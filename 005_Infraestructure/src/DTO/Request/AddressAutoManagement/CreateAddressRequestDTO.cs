@@ -1,0 +1,31 @@
+namespace Infraestructure.DTO.Request.AddressAutoManagement
+{
+    /// <summary>
+    /// Data for creating a delivery address, including the map coordinates.
+    /// </summary>
+    public class CreateAddressRequestDTO
+    {
+        #region Propiedades Publicas
+        public string CodeAccount {get;set;}        
+        public string NameCities {get;set;}
+        public string NameLocation {get;set;}
+        public string District {get;set;}
+        public string FormatedAddress {get;set;}
+        public string Complement {get;set;}
+        public string FormateComplement {get;set;}
+        public string Nit {get;set;}
+        public string Question {get;set;}
+        public string NameDepatement {get;set;}
+        public string Region {get;set;}
+        public string IdRegion { get; set; }
+        public string IdNameLocation { get; set; }
+        public string AddressMap { get; set; }
+        public string UserName { get; set; }
+        /// <summary>
+        /// Coordinates are double, as the geocoder returns them.
+        /// </summary>
+        public double Latitud { get; set; }
+        public double Longitud { get; set; }
+        #endregion Propiedades Publicas
+    }
+}

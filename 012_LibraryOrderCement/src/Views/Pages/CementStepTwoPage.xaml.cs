@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LibraryOrder.Cement.Views.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class CementStepTwoPage : ContentPage
+    {
+        public CementStepTwoPage()
+        {
+            // Builds the XAML layout; named elements stay null until this runs.
+            InitializeComponent();
+        }
+    }
+}
