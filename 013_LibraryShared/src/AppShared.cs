@@ -1,9 +1,6 @@
 using AutoMapper;
-using LibraryShared.Services;
 using LibraryShared.Settings.AutofacConfig;
-using LibraryShared.Views.MainPageShared;
 using LibraryShared.Views.Popups;
-using LibraryShared.Views.RecordPageSharedRes;
 using Prism.Ioc;
 using Xamarin.CommunityToolkit.Initializer;
 

@@ -19,6 +19,11 @@ namespace VeldaNix.Cement.ViewModels
         /// </summary>
         public Action<string> DownloadRemission;
 
+        /// <summary>
+        /// Opens the truck's GPS tracking for this trip; set by the dispatch status page.
+        /// </summary>
+        public Action<TrackingByProductViewModel> GoToGps;
+
         #endregion
         #region Properties
 
@@ -144,6 +149,7 @@ namespace VeldaNix.Cement.ViewModels
         /// throws on the null reference.
         /// </summary>
         public ICommand DownloadRemissionEvent => new DelegateCommand(() => DownloadRemission?.Invoke(RemissionData.PdfUrl));
+        public ICommand GoToGpsCommand => new DelegateCommand(() => GoToGps?.Invoke(this));
         #endregion
     }
 }

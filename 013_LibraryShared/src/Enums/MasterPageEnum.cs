@@ -16,6 +16,15 @@ namespace LibraryShared.Enums
         /// <summary>
         /// To navigate to the cemento root
         /// </summary>
-        Cement
+        Cement,
+        // Sections named by the usage tracking of the other parts.
+        EmptyPage,
+        VeldaNixCementMasterPage,
+        PublicMasterDetail,
+        Consultar,
+        DetailPage,
+        Welronexo,
+        Client,
+        OrderNewCement
     }
 }

@@ -20,6 +20,10 @@ namespace LibraryShared.Enums
         /// <summary>
         /// Alert State
         /// </summary>
-        Alert
+        Alert,
+        /// <summary>
+        /// Idle State, before the countdown starts
+        /// </summary>
+        Params
     }
 }

@@ -407,7 +407,7 @@ namespace LibraryShared.ViewModels
 
             var roleId = validRoute.Item2;
             var rolePage = isCement ? "CementHomePage/" : "WelronexHomePage/";
-            var appId = isCement ? "CEMENT_APPLICATION_ID" : "WELRONEXE_APPLICATION_ID";
+            var appId = isCement ? "CA31FB0D-EB1A-4D69-B94D-C5971735F656" : "85777315-719A-4D46-B69F-D36385E39533";
             // The check uses the application id for the section being opened. The same route can
             // be allowed in one section and denied in the other.
             var isRoleEnabled = _applicationService.IsRoleEnabledBySectionIdAndApplicationId((int)roleId, appId);
@@ -447,7 +447,7 @@ namespace LibraryShared.ViewModels
         /// </summary>
         private void ShowCreateAddress(bool isMasive)
         {
-            var showCreateAddress = _applicationService.IsRoleEnabledBySectionIdAndApplicationId((int)RolesEnum.CementQuotes, "CEMENT_APPLICATION_ID");
+            var showCreateAddress = _applicationService.IsRoleEnabledBySectionIdAndApplicationId((int)RolesEnum.CementQuotes, "CA31FB0D-EB1A-4D69-B94D-C5971735F656");
             ShowNewAddress = isMasive && showCreateAddress; 
         }
     }

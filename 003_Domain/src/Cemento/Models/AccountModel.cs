@@ -85,6 +85,8 @@ namespace Domain.Cemento.Models
 
         public int NumberOfOrders { get; set; }
 
+        public string DaneCode { get; set; }
+
         public string OCREQ { get; set; }
 
         public string OumBag { get; set; }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Common.Cemento.Resources;
-using Common.Constants;
 using Domain.Models.Builder;
 
 namespace Domain.Cemento.Models

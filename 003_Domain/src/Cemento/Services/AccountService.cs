@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Infraestructure.Cemento.Entities;
 using System.Threading.Tasks;
 using System;
-using Common.Base.Kernel;
 using Common.Base.Dependencies.Mapper;
 using AutoMapper;
 using Domain.Base.Services.PortalLogin;

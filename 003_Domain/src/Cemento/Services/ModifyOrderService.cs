@@ -517,7 +517,7 @@ namespace Domain.Cemento.Services
                 Client = _currentOrderDetail.Header.ShipToCode
             };
 
-            var prodQueryResult = await _wsProductRepository.GetAllByAccountAsync(accountShip, account, _mapper.Map<Infraestructure.Base.Entities.UserEntity>(_userModel), device);
+            var prodQueryResult = await _wsProductRepository.GetAllByAccountAsync(account, accountShip, _mapper.Map<Infraestructure.Base.Entities.UserEntity>(_userModel), device);
             // A null or empty catalogue result leaves an empty product list rather than null, so
             // later scans find no presentations.
             if (prodQueryResult != null && prodQueryResult.Count > 0)

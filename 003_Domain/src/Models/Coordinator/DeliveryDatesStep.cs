@@ -1,6 +1,4 @@
 using Domain.Cemento.Models;
-using Domain.Cemento.Validator;
-using Domain.Validators;
 using System.Collections.Generic;
 
 namespace Domain.Models.Coordinator

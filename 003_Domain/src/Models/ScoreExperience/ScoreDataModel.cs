@@ -1,11 +1,11 @@
 using Newtonsoft.Json;
-namespace Domain.Models.ScoreExperience
+namespace Domain.Base.Models.Order
 {
     /// <summary>
     /// Data about a customer interaction for a satisfaction score; the JSON names map onto the
     /// English property names.
     /// </summary>
-    public class ScoreDataModel
+    public class ScoreDateModel
     {
         public string City { get; set; }
 

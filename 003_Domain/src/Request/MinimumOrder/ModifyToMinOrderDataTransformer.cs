@@ -1,12 +1,10 @@
 using Common.Cemento.Enum;
-using Common.Cemento.Extensions;
 using Common.Cemento.Resources;
 using Domain.Cemento.Models;
 using Domain.Cemento.Services;
 using Domain.Response;
 using Domain.Response.MinimumOrder;
 using Domain.Response.MinimumOrder.PromiseOrigin;
-using Infraestructure.DTO.Request.MinimumOrder.ManageOrder;
 using Infraestructure.DTO.Request.MinimumOrder.PromiseOrigin;
 using Infraestructure.DTO.Request.MinimumOrder.VehicleGrouping;
 using Newtonsoft.Json;

@@ -1,12 +1,10 @@
 using Common.Cemento.Enum;
 using Common.Cemento.Resources;
-using Common.Extensions;
 using Domain.Cemento.Coordinator;
 using Domain.Cemento.Models;
 using Domain.Cemento.Services;
 using Domain.Response.MinimumOrder;
 using Domain.Response.MinimumOrder.PromiseOrigin;
-using Infraestructure.DTO.Request.MinimumOrder.ManageOrder;
 using Infraestructure.DTO.Request.MinimumOrder.PromiseOrigin;
 using Infraestructure.DTO.Request.MinimumOrder.VehicleGrouping;
 using System;
@@ -154,7 +152,7 @@ namespace Domain.Request.MinimumOrder
                     var ProductInformatin = order.Products.FirstOrDefault(prod => prod.Presentation.codigo.ToString() == productEdited.ProductCode && new DateTime(prod.DeliveryDate.DeliveryDate).ToString("yyyy-MM-dd") == productEdited.OrderDate);
                     if (ProductInformatin != null)
                     {
-                        ProductInformatin.Quantity = productEdited.Quantity;
+                        ProductInformatin.Quantity = Convert.ToInt64(productEdited.Quantity);
                     }
                 }
             }

@@ -61,6 +61,7 @@ namespace Infraestructure.Cemento.Entities
         [Indexed]
         public string Name { get; set; }
         public int NumberOfOrders { get; set; }
+        public string DaneCode { get; set; }
         public string OCREQ { get; set; }
         public string OumBag { get; set; }
         [Indexed]

@@ -13,7 +13,7 @@ using Constants.Base;
 using Newtonsoft.Json;
 using System;
 using Common.Enum;
-using Common.Cemento.Repository;
+using ValidateUserResponseDTO = Infraestructure.Cemento.DTO.Response.ValidateUserResponseDTO;
 
 namespace Infraestructure.Cemento.Networking
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Common.Helpers;
 using Newtonsoft.Json;
 
 namespace Infraestructure.DTO.Response

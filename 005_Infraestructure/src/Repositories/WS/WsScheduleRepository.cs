@@ -18,6 +18,7 @@ using Infraestructure.DTO.Request.Schedule.BlockSelectedHour;
 using Infraestructure.DTO.Request.Schedule.ConfirmSchedule;
 using Base.Infraestructure.Repositories;
 using Base.Infraestructure.Repositories.Data;
+using Base.Infraestructure.Repositories.WS;
 using Infraestructure.Base.DTO.Request;
 using Infraestructure.DTO.Response.Schedule.ActiveSchedules;
 using Infraestructure.DTO.Response.Schedule.BlockSelectedHour;

@@ -260,6 +260,7 @@ namespace VeldaNix.Cement.ViewModels.Pages
                     // as 0 and never shows it.
                     t.IsGpsActive = t.ProductModel.DispatchStatus.GetValueOrDefault() == 2 &&
                                     t.ProductModel.Gps;
+                    t.GoToGps = GoToGps;
 
                     // With no delivery note there is nothing to download or fetch, so the download
                     // action stays unset.
@@ -331,6 +332,14 @@ namespace VeldaNix.Cement.ViewModels.Pages
             {
                 IsBusy = false;
             }
+        }
+
+        /// <summary>
+        /// OnNavigatedFrom adds the order number under "OrderSelected" on the way out.
+        /// </summary>
+        private async void GoToGps(TrackingByProductViewModel trip)
+        {
+            await NavigationService.NavigateAsync("DispatchTrackingPage", new NavigationParameters { { "TrackingProduct", trip } });
         }
 
         // ReSharper disable once UnusedMember.Local

@@ -19,6 +19,7 @@ using Prism.Navigation.TabbedPages;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 

@@ -5,7 +5,7 @@ using Domain.Cemento.Services;
 using Domain.Request.MinimumOrder;
 using Domain.Response;
 using VeldaNix.Cement.Utils.DataParty;
-using VeldaNix.Views.Pages;
+using VeldaNix.Cement.Views.Pages;
 using LibraryShared.Cement.Classes.Enums.ConsultOrder;
 using LibraryShared.Cement.ViewModels.Domain;
 using LibraryShared.Classes;
@@ -831,7 +831,7 @@ namespace VeldaNix.Cement.ViewModels.Pages
                 // it. Only its first message is shown.
                 if (alert != null && alert.ProductCode.Equals(product.Order.ProductCode))
                 {
-                    product.NoveltyAlertMessage = alert?.Message?.FirstOrDefault();
+                    product.Order.NoveltyAlertMessage = alert?.Message?.FirstOrDefault();
                 }
             });
             Products = new ObservableCollection<OrderDetailViewModel>(products);
@@ -875,7 +875,7 @@ namespace VeldaNix.Cement.ViewModels.Pages
                         // The current detail is re-read from the service after the cancel, so the
                         // cancelled line is matched by reference against that list.
                         OrderDetail = _modifyOrderService.GetCurrentOrderDetail();
-                        var validateOrder = OrderDetail?.Details.Where(m => m == model).FirstOrNull();
+                        var validateOrder = OrderDetail?.Details.Where(m => m == model).FirstOrDefault();
                         if (validateOrder != null)
                         {
                             ((Domain.Response.OrderDetailModel)validateOrder).CancelConfirmed = true;

@@ -8,14 +8,8 @@ using Xamarin.Forms.Xaml;
 
 namespace VeldaNix.Cement.Views.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DispatchStatusPage : ContentPage
     {
-        public DispatchStatusPage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds the whole page in code and registers it under the name "DispatchStatus" in its
         /// own name scope. Each template loader gets its parent chain, from the template up to this

@@ -9,15 +9,8 @@ using LibraryShared.Views.Partials.Cards;
 
 namespace VeldaNix.Cement.Views.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Views\\Pages\\DispatchStatusPage.xaml")]
     public partial class DispatchStatusPage : ContentPage
     {
-        public DispatchStatusPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateNotFoundTemplate()
         {
             return new DataTemplate(() =>

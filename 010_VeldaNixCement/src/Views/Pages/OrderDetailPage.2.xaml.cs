@@ -1,7 +1,6 @@
 using System;
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
-using VeldaNix.Cement.ViewModels.Consults;
 using LibraryShared.Classes.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.PancakeView;
@@ -9,20 +8,8 @@ using Xamarin.Forms.Xaml;
 
 namespace VeldaNix.Cement.Views.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OrderDetailPage : ContentPage
     {
-        public OrderDetailPage()
-        {
-            InitializeComponent();
-        }
-
-        public OrderDetailPage(OrderViewModel orderViewModel)
-        {
-            InitializeComponent();
-            BindingContext = orderViewModel;
-        }
-
         /// <summary>
         /// Builds the order card in code with four rows: icon and buttons, delivery date, combo
         /// items, then the dispatch button. The controls bind to the page's BindingContext.

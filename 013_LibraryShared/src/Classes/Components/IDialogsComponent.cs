@@ -14,6 +14,6 @@ namespace LibraryShared.Classes.Components
         /// </summary>
         Task<bool> Confirm(string message, string ok = "Si", string cancel = "No");
 
-        Task MirelorAlert(string message, string imageUrl);
+        Task MirelorAlert(string message, string imageUrl = null);
     }
 }

@@ -35,7 +35,7 @@ namespace LibraryShared.Classes.Services
         /// The handler is attached to the checkout service's ShowMessage event here and never
         /// detached.
         /// </summary>
-        public PayOnLineService(IWebCheckOutPaymentService webCheckOut, INavigationService navigationService, ShowMessageHandler messageEvent)
+        public PayOnLineService(IWebCheckOutPaymentService webCheckOut, INavigationService navigationService, Domain.Services.ShowMessageHandler messageEvent)
         {
             _webCheckOut = webCheckOut;
             _webCheckOut.ShowMessage += messageEvent;

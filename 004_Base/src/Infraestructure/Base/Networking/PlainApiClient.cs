@@ -611,7 +611,9 @@ namespace Infraestructure.Base.Networking
             var uri = new Uri(BaseUrl);
             // Passing false means disposing the client leaves the handler undisposed, so a handler
             // supplied by ITlsClientHandler can be reused.
-            var client = new HttpClient(handler, false)
+            // When GlobalConfig.UrlApiBase is set, every request goes to that address instead.
+            HttpMessageHandler messageHandler = string.IsNullOrEmpty(GlobalConfig.UrlApiBase) ? (HttpMessageHandler)handler : new ApiBaseAddressHandler(handler);
+            var client = new HttpClient(messageHandler, false)
             {
                 BaseAddress = uri,
                 Timeout = TimeSpan.FromMinutes(GlobalConfig.NETWORK_TIMEOUT),
@@ -619,6 +621,24 @@ namespace Infraestructure.Base.Networking
             client.DefaultRequestHeaders.Accept.Clear();
 
             return client;
+        }
+
+        /// <summary>
+        /// Replaces the scheme, host and port of each request with those of GlobalConfig.UrlApiBase,
+        /// keeping its path and query.
+        /// </summary>
+        private class ApiBaseAddressHandler : DelegatingHandler
+        {
+            public ApiBaseAddressHandler(HttpMessageHandler innerHandler) : base(innerHandler)
+            {
+            }
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                var apiBase = new Uri(GlobalConfig.UrlApiBase);
+                request.RequestUri = new UriBuilder(request.RequestUri) { Scheme = apiBase.Scheme, Host = apiBase.Host, Port = apiBase.Port }.Uri;
+                return base.SendAsync(request, cancellationToken);
+            }
         }
 
         /// <summary>

@@ -122,6 +122,8 @@ namespace Infraestructure.Cemento.DTO.V3
         /// </summary>
         public int NumberOfOrders { get; set; }
 
+        public string DaneCode { get; set; }
+
         public string OCREQ { get; set; }
 
         [JsonProperty("OUMENSACADO")]

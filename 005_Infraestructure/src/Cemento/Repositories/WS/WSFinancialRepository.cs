@@ -4,6 +4,7 @@ using Common.Base.Dependencies.Networking;
 using Common.Base.Dependencies.Preferences;
 using Constants.Base;
 using Infraestructure.Base.Networking;
+using Infraestructure.Cemento.Networking;
 using Infraestructure.Base.Repositories.Base.WS;
 using Infraestructure.Cemento.DTO.Request.Financial;
 using Infraestructure.Cemento.DTO.Response.Financial;
@@ -46,7 +47,7 @@ namespace Infraestructure.Cemento.Repositories.WS
                 ConsultPurseResponseDTO response = new ConsultPurseResponseDTO();
                 using (ApiClient client = new ApiClient("https://api.cement-services.example/", NetworkDependency, _userPreferences, TlsClientHandler))
                 {
-                    response = await client.POSTAsyncExec<ConsultPurseResponseDTO>("col/cement/general//Api/Financial/ConsultPurse", consultPurseRequestDTO, tokenAutentication, isRequiredAutentication:true);
+                    response = await client.POSTAsyncExec<ConsultPurseResponseDTO>("col/cement/general//Api/Financial/ConsultPurse", consultPurseRequestDTO, tokenAutentication, useToken: true);
                 }
             
                 return response;
@@ -64,7 +65,7 @@ namespace Infraestructure.Cemento.Repositories.WS
             // The client lives only for this call and is disposed once the response has been read.
             using (ApiClient client = new ApiClient("https://api.cement-services.example/", NetworkDependency, _userPreferences, TlsClientHandler))
             {
-                response = await client.POSTAsyncExec<List<ConsultAdvanceResponseDTO>>("col/cement/general//Api/Financial/ConsultAdvance", consultAdvanceRequestDTO, tokenAutentication, isRequiredAutentication: true);
+                response = await client.POSTAsyncExec<List<ConsultAdvanceResponseDTO>>("col/cement/general//Api/Financial/ConsultAdvance", consultAdvanceRequestDTO, tokenAutentication, useToken: true);
             }
 
             return response;

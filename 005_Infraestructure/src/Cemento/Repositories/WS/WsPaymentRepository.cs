@@ -8,7 +8,6 @@ using Common.Base.Dependencies.Networking;
 using Common.Base.Dependencies.Preferences;
 using Constants.Base;
 using Infraestructure.Base.DTO.Response;
-using Infraestructure.Base.Exceptions;
 using Infraestructure.Base.Networking;
 using Infraestructure.Base.Repositories.Base.WS;
 using Infraestructure.Cemento.DTO;

@@ -7,7 +7,6 @@ using Common.Base.Dependencies.Mapper;
 using Common.Base.Dependencies.Networking;
 using Common.Base.Dependencies.Preferences;
 using Constants.Base;
-using Infraestructure.Base.Exceptions;
 using Infraestructure.Base.Networking;
 using Infraestructure.Base.Repositories.Base.WS;
 using Infraestructure.Cemento.DTO;

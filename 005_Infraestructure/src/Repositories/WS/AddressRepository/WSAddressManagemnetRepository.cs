@@ -4,7 +4,6 @@ using Common.Base.Dependencies.Handlers;
 using Common.Base.Dependencies.Mapper;
 using Common.Base.Dependencies.Networking;
 using Common.Base.Dependencies.Preferences;
-using Common.Base.Executors;
 using Constants.Base;
 using Infraestructure.Base.DTO.Response;
 using Infraestructure.Base.Networking;

@@ -2,11 +2,11 @@ using FFImageLoading.Forms;
 using LibraryShared.Classes.Extensions;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace LibraryShared.Views.Views.Options.InvoicesQuery
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FilterInvoicesView : ContentView
     {
         /// <summary>
@@ -14,11 +14,6 @@ namespace LibraryShared.Views.Views.Options.InvoicesQuery
         /// </summary>
         private ContentView filterInvoices;
         private Expander SearchExpander;
-
-        public FilterInvoicesView()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Builds the view in code; "FilterExpanded" resolves against the inherited BindingContext,
@@ -78,7 +73,12 @@ namespace LibraryShared.Views.Views.Options.InvoicesQuery
             header.Children.Add(arrow);
 
             SearchExpander.Header = header;
-            SearchExpander.ContentTemplate = new DataTemplate(LoadDataTemplate);
+            var nameScope = new NameScope();
+            NameScope.SetNameScope(this, nameScope);
+            ((INameScope)nameScope).RegisterName("filterInvoices", filterInvoices);
+            ((INameScope)nameScope).RegisterName("SearchExpander", SearchExpander);
+            var loader = new d { parentValues = new object[] { SearchExpander, this } };
+            SearchExpander.ContentTemplate = new DataTemplate(loader.LoadDataTemplate);
 
             Content = new Frame
             {

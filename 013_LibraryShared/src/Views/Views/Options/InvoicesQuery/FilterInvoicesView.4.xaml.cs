@@ -12,6 +12,8 @@ namespace LibraryShared.Views.Views.Options.InvoicesQuery
     {
         private sealed partial class d
         {
+            internal object[] parentValues;
+
             /// <summary>
             /// Builds in code the tree a data template would produce. Resource and name lookups
             /// walk parentValues, so it must run only after those parents are in place.
@@ -63,7 +65,7 @@ namespace LibraryShared.Views.Views.Options.InvoicesQuery
                 emissionGrid.SetValue(Grid.ColumnDefinitionsProperty, new ColumnDefinitionCollectionTypeConverter().ConvertFromInvariantString("22, *, 15, .4*, *, 15"));
                 emissionGrid.SetValue(Grid.ColumnSpacingProperty, 5d);
                 emissionGrid.SetValue(View.MarginProperty, new Thickness(10, 0));
-                emissionGrid.SetValue(Layout.PaddingProperty, new Thickness(0));
+                emissionGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
                 // Row 0 holds the title, row 1 holds the dates, and row 2 is the 1-unit underline.
                 // The whole block sits in a 45-unit outer row, so taller content gets clipped or
                 // squeezed.

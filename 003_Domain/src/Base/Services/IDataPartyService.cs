@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+using Domain.Base.Models.Request;
+
+namespace Domain.Base.Services
+{
+    public interface IDataPartyService
+    {
+        Task DataPartySendData(DataPartyRequestModel request);
+    }
+}

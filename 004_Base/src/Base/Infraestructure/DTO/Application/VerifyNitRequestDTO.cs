@@ -1,0 +1,7 @@
+namespace Base.Infraestructure.DTO.Application
+{
+    public class VerifyNitRequestDTO
+    {
+        public string Nit { get; set; }
+    }
+}

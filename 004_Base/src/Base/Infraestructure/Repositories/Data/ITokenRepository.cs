@@ -1,0 +1,12 @@
+namespace Base.Infraestructure.Repositories.Data
+{
+    /// <summary>
+    /// Tokens of the session; an empty string when none is stored.
+    /// </summary>
+    public interface ITokenRepository
+    {
+        string GetTokenCemento();
+        string GetTokenWelronexo();
+        string GetTokenLogin();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Infraestructure.Cemento.Repositories.Async
+{
+    public interface IAsyncRequestObserver
+    {
+        void OnRequestInit();
+        void OnRequestEnd();
+    }
+}

@@ -1,0 +1,9 @@
+using Infraestructure.Cemento.Entities;
+
+namespace Infraestructure.Cemento.Repositories.Data
+{
+    public interface IDeviceRepository
+    {
+        DeviceEntity GetCurrentDevice();
+    }
+}

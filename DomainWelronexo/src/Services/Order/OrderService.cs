@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using AutoMapper;
+using Common.Base.Dependencies.Mapper;
+using Domain.Welronexo.Models.Order;
+using Domain.Welronexo.Models.Order.Consult;
+using Infraestructure.Welronexo.DTO.Order;
+using Infraestructure.Welronexo.Repositories.WS;
+
+namespace Domain.Welronexo.Services.Order
+{
+    /// <summary>
+    /// Consulta de pedidos welronexo (hoy, futuros y entregados), cancelación, confirmación y
+    /// ubicación del mixer. Los rechazos del servicio (p. ej. pedido bloqueado) llegan como
+    /// WsControlledErrorException desde el repositorio.
+    /// </summary>
+    public class OrderService : IOrderService
+    {
+        private readonly IWsOrderRepository _wsOrderRepository;
+        private readonly IMapper _mapper;
+
+        public OrderService(IWsOrderRepository wsOrderRepository, IMapperDependency mapperDependency)
+        {
+            _wsOrderRepository = wsOrderRepository;
+            _mapper = mapperDependency.GetMapper();
+        }
+
+        /// <summary>
+        /// Causas de cancelación cargadas por la última llamada a GetOrderCancelCauses.
+        /// </summary>
+        public IEnumerable<OrderCancelCausesModel> OrderCancelCauses { get; private set; } = Enumerable.Empty<OrderCancelCausesModel>();
+
+        public async Task<List<OrderModel>> GetTodayOrders(OrderFilterModel request)
+        {
+            return ToModels(await _wsOrderRepository.GetTodayOrders(_mapper.Map<OrderRequestDTO>(request)));
+        }
+
+        public async Task<List<OrderModel>> GetFutureOrders(OrderFilterModel request)
+        {
+            return ToModels(await _wsOrderRepository.GetFutureOrders(_mapper.Map<OrderRequestDTO>(request)));
+        }
+
+        public async Task<List<OrderModel>> GetDeliveredOrders(OrderFilterModel request)
+        {
+            return ToModels(await _wsOrderRepository.GetDeliveredOrders(_mapper.Map<OrderRequestDTO>(request)));
+        }
+
+        /// <summary>
+        /// Pregunta al servicio si el pedido se puede cancelar sin cobro del servicio de bomba; si
+        /// no, el servicio responde con su mensaje y se lanza la excepción.
+        /// </summary>
+        public async Task ValidatePayBomb(OrderModel order)
+        {
+            await _wsOrderRepository.ValidatePayBomb(CancelRequest(order));
+        }
+
+        public async Task GetOrderCancelCauses()
+        {
+            var causes = await _wsOrderRepository.GetOrderCancelCauses();
+            OrderCancelCauses = _mapper.Map<List<OrderCancelCausesModel>>(causes) ?? new List<OrderCancelCausesModel>();
+        }
+
+        public async Task CancelOrder(string comments, OrderCancelCausesModel cause, OrderModel order)
+        {
+            var request = CancelRequest(order);
+            request.CauseCode = cause?.Code;
+            request.CauseDescription = cause?.Description;
+            request.Comments = comments;
+
+            await _wsOrderRepository.CancelOrder(request);
+        }
+
+        public async Task ConfirmOrder(string comments, OrderModel order)
+        {
+            await _wsOrderRepository.ConfirmOrder(new OrderConfirmRequestDTO
+            {
+                OrderNumber = order.Header.OrderNumber,
+                JobCode = order.Header.ProjectCode,
+                ClientCode = order.Header.ClientCode,
+                Comments = comments
+            });
+        }
+
+        public async Task<OrderDetailGpsResponseModel> GetOrderDetailGps(OrderDetailGpsRequestModel request)
+        {
+            var response = await _wsOrderRepository.GetOrderDetailGps(_mapper.Map<OrderDetailGpsRequestDTO>(request));
+            return _mapper.Map<OrderDetailGpsResponseModel>(response);
+        }
+
+        private List<OrderModel> ToModels(List<OrderResponseDTO> orders)
+        {
+            return _mapper.Map<List<OrderModel>>(orders) ?? new List<OrderModel>();
+        }
+
+        private static OrderCancelRequestDTO CancelRequest(OrderModel order)
+        {
+            return new OrderCancelRequestDTO
+            {
+                OrderNumber = order.Header.OrderNumber,
+                JobCode = order.Header.ProjectCode,
+                ClientCode = order.Header.ClientCode
+            };
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace Infraestructure.Welronexo.DTO.Order.Festive
+{
+    // Pares de los perfiles de AutoMapper (007); los miembros son los que el perfil empareja.
+    public class SegmentAndScheduleDTO
+    {
+        public string Segmento { get; set; }
+        public string Horario { get; set; }
+    }
+
+    public class SegmentClientDTO
+    {
+        public string SegmentoUnoInicio { get; set; }
+        public string SegmentoUnoFinal { get; set; }
+        public string SegmentoDosInicio { get; set; }
+        public string SegmentoTresInicio { get; set; }
+        public string SegmentoTresFinal { get; set; }
+        public string SegmentoCuartoInicio { get; set; }
+        public string SegmentoCuartoFin { get; set; }
+        public string Ciudad { get; set; }
+        public DateTime Fecha { get; set; }
+        public double Porcentaje { get; set; }
+    }
+}

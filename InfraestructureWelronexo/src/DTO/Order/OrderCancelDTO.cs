@@ -1,0 +1,36 @@
+namespace Infraestructure.Welronexo.DTO.Order
+{
+    public class OrderCancelCausesDTO
+    {
+        public string Code { get; set; }
+        public string Description { get; set; }
+    }
+
+    /// <summary>
+    /// Identifica el pedido a cancelar; la causa y los comentarios van vacíos en la validación
+    /// del cobro de bomba.
+    /// </summary>
+    public class OrderCancelRequestDTO
+    {
+        public string OrderNumber { get; set; }
+        public string JobCode { get; set; }
+        public string ClientCode { get; set; }
+        public string CauseCode { get; set; }
+        public string CauseDescription { get; set; }
+        public string Comments { get; set; }
+    }
+
+    public class OrderCancelResponseDTO
+    {
+        public string OrderNumber { get; set; }
+        public string State { get; set; }
+    }
+
+    public class OrderConfirmRequestDTO
+    {
+        public string OrderNumber { get; set; }
+        public string JobCode { get; set; }
+        public string ClientCode { get; set; }
+        public string Comments { get; set; }
+    }
+}
