@@ -4,7 +4,7 @@ using System.Text.Json.Nodes;
 
 namespace Backend
 {
-    public class Data
+    public partial class Data
     {
         public string AppVersion = "1.0.0";
         public bool MinLoadCheck = true;
@@ -33,7 +33,7 @@ namespace Backend
         public List<Novelty> NoveltyAlerts = new();
     }
 
-    public class App { public string Id, WebId, Name, Url, Terms; public List<Role> Roles = new(); }
+    public class App { public string Id, WebId, Name, Terms; public List<Role> Roles = new(); }
     public class Role { public int RoleId, SectionId; public string Name; }
     public class Company { public string Nit, Name; }
     public class User

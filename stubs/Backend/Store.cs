@@ -18,7 +18,7 @@ namespace Backend
         public readonly DateTime Today = DateTime.Today;
         readonly HashSet<DateTime> holidays;
         readonly Dictionary<string, (User User, string Nit)> tokens = new();
-        readonly List<JsonNode> contacts = new(), permissionRequests = new();
+        readonly List<JsonNode> contacts = new(), permissionRequests = new(), events = new();
         readonly List<Payment> payments = new();
         readonly Dictionary<string, int> scores = new();
 
@@ -35,7 +35,11 @@ namespace Backend
             }
             foreach (var c in D.Complaints) { c.Created = Today.AddDays(c.CreatedDays).AddHours(10); c.OrderDate = Today.AddDays(c.OrderDays); }
             foreach (var b in D.Bookings) b.Start = Today.AddDays(b.Days).AddHours(b.Hour);
+            OnLoaded();
         }
+
+        /// <summary>Dates of the Welronex data (added in a file of their own), computed at load like the ones above.</summary>
+        partial void OnLoaded();
 
         // ---------------------------------------------------------------- common helpers
 
@@ -43,7 +47,7 @@ namespace Backend
         {
             if (string.IsNullOrWhiteSpace(s)) return null;
             s = s.Trim().Trim('"');
-            if (DateTime.TryParseExact(s, new[] { "dd/MM/yyyy", "d/M/yyyy", "dd/MM/yyyy HH:mm:ss", "yyyy-MM-dd" }, Inv, DateTimeStyles.None, out var d)) return d;
+            if (DateTime.TryParseExact(s, new[] { "dd/MM/yyyy", "d/M/yyyy", "yyyy-MM-dd" }, Inv, DateTimeStyles.None, out var d)) return d;
             if (DateTime.TryParse(s, Inv, DateTimeStyles.None, out d)) return d;
             return DateTime.TryParse(s, Co, DateTimeStyles.None, out d) ? d : null;
         }

@@ -22,6 +22,7 @@ namespace PelsaTo.Headless
             containerRegistry.RegisterInstance<IFileService>(new FileService(_data));
             containerRegistry.RegisterSingleton<IFirebaseDependency, FirebaseDependency>();
             containerRegistry.RegisterSingleton<ITordeRaDependency, TordeRaDependency>();
+            containerRegistry.RegisterForNavigation<LoginPage>();
         }
     }
 
@@ -60,7 +61,8 @@ namespace PelsaTo.Headless
 
         public void Logout()
         {
-            Navigate("/NavigationPage/LoginPage");
+            Session.Clear();
+            Navigate("/LoginPage");
         }
 
         static void Navigate(string uri) =>

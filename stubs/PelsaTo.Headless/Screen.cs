@@ -271,6 +271,8 @@ namespace PelsaTo.Headless
         {
             var list = texts.Select(t => t?.Trim()).ToList();
             wanted = wanted.Trim();
+            if (wanted.Length == 0)
+                return -1;
             var index = list.FindIndex(t => string.Equals(t, wanted, StringComparison.OrdinalIgnoreCase));
             return index >= 0 ? index : list.FindIndex(t => t != null && t.Contains(wanted, StringComparison.OrdinalIgnoreCase));
         }

@@ -49,6 +49,8 @@ namespace Prism.Ioc
 
         public static void Register<TFrom, TTo>(this IContainerRegistry registry) where TTo : TFrom => registry.Register(typeof(TFrom), typeof(TTo));
 
+        public static void Register<T>(this IContainerRegistry registry) => registry.Register(typeof(T), typeof(T));
+
         public static T Resolve<T>(this IContainerProvider provider) => (T)provider.Resolve(typeof(T));
 
         /// <summary>Registers a page under a navigation name (its type name when none is given).</summary>

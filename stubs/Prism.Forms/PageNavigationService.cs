@@ -1,7 +1,7 @@
 // Stand-in for Prism.Forms 7.2 (with Prism.Plugin.Popups): the navigation service bound to one page. It builds the
-// pages of a URI through the container, places them (main page, MasterDetailPage detail, NavigationPage, selected
-// tab, modal stack, popup stack) and runs the lifecycle: CanNavigate, Initialize, the move, OnNavigatedFrom,
-// OnNavigatedTo, Destroy. Pops it did not make itself (hardware back) get the same back lifecycle.
+// pages of a URI through the container, places them (main page, MasterDetailPage detail, NavigationPage, selected tab,
+// modal stack, popup stack) and runs the lifecycle: CanNavigate, Initialize, the move, OnNavigatedFrom, OnNavigatedTo,
+// Destroy. Pops it did not make itself (hardware back) get the same back lifecycle.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,8 +72,9 @@ namespace Prism.Navigation
             Run(async () =>
             {
                 var back = new NavigationParameters(parameters, NavigationMode.Back);
-                var closed = await ClosePopups(back);
-                if (closed)
+                var closed = await ClosePopups();
+                closed.ForEach(Destroy);
+                if (closed.Count > 0)
                     NavigatedToChain(Beneath(), back);
                 return true;
             });
@@ -111,7 +112,7 @@ namespace Prism.Navigation
             {
                 var old = app.MainPage;
                 var oldModals = old?.Navigation.ModalStack.ToList() ?? new List<Page>();
-                await ClosePopups(parameters);
+                var closed = await ClosePopups();
                 foreach (var modal in Enumerable.Reverse(oldModals))
                 {
                     _ownPops.Add(modal);
@@ -119,6 +120,7 @@ namespace Prism.Navigation
                 }
                 app.MainPage = first;
                 Navigated(from, created, parameters);
+                closed.ForEach(Destroy);
                 foreach (var page in oldModals.Prepend(old).Where(p => p != null))
                     Destroy(page);
             }
@@ -130,13 +132,14 @@ namespace Prism.Navigation
             }
             else
             {
-                await ClosePopups(parameters);
+                var closed = await ClosePopups();
                 var origin = Page is PopupPage ? PageUtilities.GetCurrentPage(app.MainPage) : Page;
                 if (useModal ?? !(origin.Parent is NavigationPage))
                     await app.MainPage.Navigation.PushModalAsync(first, animated);
                 else
                     await ((NavigationPage)origin.Parent).PushAsync(first, animated);
                 Navigated(from, created, parameters);
+                closed.ForEach(Destroy);
             }
             return true;
         }
@@ -165,12 +168,16 @@ namespace Prism.Navigation
                     case null:
                         first = page;
                         break;
-                    case MasterDetailPage master:
+                    case FlyoutPage master:
                         master.Detail = page;
                         master.IsPresented = false;
                         break;
                     case NavigationPage navigation:
+                        // The container builds a NavigationPage through its (Page root) constructor, with a blank
+                        // root; the segment's page replaces whatever the new NavigationPage holds.
+                        var blank = navigation.Navigation.NavigationStack.ToList();
                         await navigation.PushAsync(page, false);
+                        blank.ForEach(navigation.Navigation.RemovePage);
                         break;
                     case TabbedPage tabbed when tabbed.CurrentPage is NavigationPage tab:
                         await tab.PushAsync(page, false);
@@ -299,8 +306,8 @@ namespace Prism.Navigation
                     Prepare(navigation.CurrentPage);
                     navigation.Popped += OnSystemPopped;
                     break;
-                case MasterDetailPage master:
-                    Prepare(master.Master);
+                case FlyoutPage master:
+                    Prepare(master.Flyout);
                     Prepare(master.Detail);
                     break;
             }
@@ -317,9 +324,9 @@ namespace Prism.Navigation
             return can;
         }
 
-        /// <summary>Closes the popups opened through navigation, top first, destroying each; other popups (dialogs) are
-        /// left to the code that opened them.</summary>
-        static async Task<bool> ClosePopups(INavigationParameters parameters)
+        /// <summary>Closes the popups opened through navigation, top first (the caller destroys them); other popups
+        /// (dialogs) are left to the code that opened them.</summary>
+        static async Task<List<PopupPage>> ClosePopups()
         {
             var popups = PopupNavigation.Instance.PopupStack.Reverse().Where(_popups.Contains).ToList();
             foreach (var popup in popups)
@@ -327,15 +334,14 @@ namespace Prism.Navigation
                 _ownPops.Add(popup);
                 _popups.Remove(popup);
                 await PopupNavigation.Instance.RemovePageAsync(popup, false);
-                PageUtilities.Invoke<INavigatedAware>(popup, p => p.OnNavigatedFrom(parameters));
-                Destroy(popup);
             }
-            return popups.Count > 0;
+            return popups;
         }
 
-        /// <summary>The page on top: the top popup, else the current page of the main page or top modal.</summary>
+        /// <summary>The page on top: the top popup opened through navigation, else the current page of the main page or
+        /// top modal.</summary>
         static Page Beneath() =>
-            PopupNavigation.Instance.PopupStack.LastOrDefault() ?? PageUtilities.GetCurrentPage(Application.Current.MainPage);
+            PopupNavigation.Instance.PopupStack.LastOrDefault(_popups.Contains) ?? PageUtilities.GetCurrentPage(Application.Current.MainPage);
 
         /// <summary>OnNavigatedTo on the page and on the current page of each container down from it.</summary>
         static void NavigatedToChain(Page page, INavigationParameters parameters)
@@ -354,9 +360,9 @@ namespace Prism.Navigation
                 case NavigationPage navigation:
                     navigation.Navigation.NavigationStack.Reverse().ToList().ForEach(Destroy);
                     break;
-                case MasterDetailPage master:
+                case FlyoutPage master:
                     Destroy(master.Detail);
-                    Destroy(master.Master);
+                    Destroy(master.Flyout);
                     break;
             }
             PageUtilities.Invoke<IDestructible>(page, p => p.Destroy());
@@ -378,7 +384,7 @@ namespace Prism.Navigation
 
         public static void OnSystemModalPopped(Page modal)
         {
-            if (!_ownPops.Remove(modal))
+            if (!_ownPops.Remove(modal) && _prepared.TryGetValue(modal, out _))
                 SystemBack(modal, Beneath());
         }
 

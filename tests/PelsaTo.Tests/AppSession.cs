@@ -1,22 +1,31 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 
 namespace PelsaTo.Tests
 {
     /// <summary>
-    /// The app running under the host stand-in (a child process) on a fresh data folder: Send types one command
-    /// and returns the screen printed after it, up to the terminator line.
+    /// The app running under the host stand-in (a child process) on a fresh data folder, talking to the backend
+    /// stand-in that runs in the test process: Send types one command and returns the screen printed after it, up
+    /// to the terminator line.
     /// </summary>
     public sealed class AppSession : IDisposable
     {
+        /// <summary>The backend stand-in, started once for all tests on a free loopback port.</summary>
+        static readonly Lazy<string> Api = new Lazy<string>(() =>
+        {
+            var backend = Backend.Server.Start("http://127.0.0.1:0");
+            return backend.Urls.First() + "/";
+        });
+
         readonly Process _process;
         readonly StringBuilder _errors = new StringBuilder();
         readonly string _data = Directory.CreateTempSubdirectory("pelsato-").FullName;
 
-        public AppSession(string api)
+        public AppSession()
         {
             var start = new ProcessStartInfo("dotnet")
             {
@@ -25,7 +34,7 @@ namespace PelsaTo.Tests
                 RedirectStandardError = true,
                 StandardOutputEncoding = Encoding.UTF8,
             };
-            foreach (var arg in new[] { HostDll, "--api", api, "--data", _data })
+            foreach (var arg in new[] { HostDll, "--api", Api.Value, "--data", _data })
                 start.ArgumentList.Add(arg);
             _process = Process.Start(start);
             _process.ErrorDataReceived += (_, e) => { lock (_errors) _errors.AppendLine(e.Data); };

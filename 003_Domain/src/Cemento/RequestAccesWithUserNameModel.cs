@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using Domain.Base.Models.PortalLogin;
 
-namespace Domain.Cemento
+namespace Domain.Base.Models.PortalLogin
 {
 	/// <summary>
 	/// Access request by user name. Here terms and conditions is a string, unlike the registration
 	/// model.
 	/// </summary>
-	public class RequestAccesWithUserNameModel
+	public class RequestNitAccesWithUserNameModel
 	{
 		public string UserName { get; set; }
 

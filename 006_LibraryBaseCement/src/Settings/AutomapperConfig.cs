@@ -10,8 +10,6 @@ using Domain.Request;
 using Domain.Request.AddressAutoManagement;
 using Domain.Request.Complaints;
 using Domain.Request.Favorite;
-using Domain.Request.MinimumOrder.PromiseOrigin;
-using Domain.Request.NoveltyAlerts;
 using Domain.Request.OrderDetail;
 using Domain.Request.PromiseOrigin;
 using Domain.Request.Schedule;
@@ -24,9 +22,7 @@ using Domain.Response.AddressAutoManagement.CreateAddress;
 using Domain.Response.Complaints;
 using Domain.Response.MinimumOrder;
 using Domain.Response.MinimumOrder.PromiseOrigin;
-using Domain.Response.NoveltyAlerts;
 using Domain.Response.OrderDetail;
-using Domain.Response.OrderDetail.ConsultGPSContract;
 using Domain.Response.Schedule;
 using Domain.Response.Schedule.AvailableSchedules;
 using Domain.Response.Schedule.BlockSelectedHour;
@@ -35,9 +31,7 @@ using Infraestructure.Cemento.DTO.V3;
 using Infraestructure.DTO.Response;
 using Infraestructure.DTO.Response.AddressAutoManagement;
 using Infraestructure.DTO.Response.AddressAutoManagement.CreateAddress;
-using Infraestructure.DTO.Response.NoveltyAlerts;
 using LibraryBase.Cement.ViewModels;
-using LibraryOrder.Cement.ViewModels.Pages.Order;
 using System;
 using System.Linq;
 using ComplaintDTO = Domain.Cemento.Request.Complaints.ComplaintMessageRequestModel;
@@ -96,6 +90,8 @@ namespace LibraryBase.Cement.Settings
 
                 CreateMap<Domain.Models.ComboItemModel, Infraestructure.Entities.ComboItemEntity>()
                     .ReverseMap();
+                CreateMap<Domain.Base.Models.UserModel, Infraestructure.Base.Entities.UserEntity>().ReverseMap();
+                CreateMap<Domain.Base.Models.PortalLogin.UpdateDateModel, Base.Infraestructure.Entities.UpdateDateEntity>().ReverseMap();
 
                 // The order entity stores only codes and ids of its related objects, so each
                 // nested object is reduced to one key. Expression-based MapFrom returns the member
@@ -148,6 +144,7 @@ namespace LibraryBase.Cement.Settings
                     .ReverseMap();
                 CreateMap<ModelHolidaysDTO, ModelHolidaysModel>().ReverseMap();
                 CreateMap<ModelPaynConditionDTO, ModelPaynConditionModel>().ReverseMap();
+                CreateMap<Domain.Base.Models.Utils.RequestContactModel, Base.Infraestructure.DTO.Request.Utils.RequestContactDTO>().ReverseMap();
                 // StartDate and FinalDate are skipped in both directions, so the caller must set
                 // them itself. A map that relies on them alone leaves them at their defaults.
                 CreateMap<ModelSearchOrderDTO, ModelSearchOrderModel>().ForMember(x => x.FinalDate, opts => opts.Ignore()).ForMember(x => x.StartDate, opts => opts.Ignore());
@@ -453,6 +450,8 @@ namespace LibraryBase.Cement.Settings
                     .ForMember(dest => dest.ClientTypeDescription, src => src.MapFrom(m => m.CTETypeDescription))
                     ;
 
+                CreateMap<EntityModelAccount, LibraryShared.Cement.ViewModels.Domain.AccountCementViewModel>().ReverseMap();
+
                 CreateMap<Domain.Cemento.Models.DeliveryProductModel, LibraryOrder.Cement.ViewModels.Pages.StepFive.DeliveryProductViewModel>().ReverseMap();
 
                 // The product view shows names rather than keys, so the product name, cement type
@@ -461,7 +460,7 @@ namespace LibraryBase.Cement.Settings
                     .ForMember(dest => dest.ProductName, src => src.MapFrom(m => m.Product.nombre))
                     .ForMember(dest => dest.CementType, src => src.MapFrom(m => m.ProductType))
                     .ForMember(dest => dest.Presentation, src => src.MapFrom(m => m.Presentation.descripcion))
-                    .ForMember(dest => dest.DeliveryDate, src => src.MapFrom(m => new DateTime(m.DeliveryDate.DeliveryDate)))
+                    .ForMember(dest => dest.DeliveryDate, src => src.MapFrom(m => Common.Base.Helper.DateHelper.ConvertFromUnixMilliSecondsTimestamp(m.DeliveryDate.DeliveryDate)))
                     .ReverseMap();
 
                 CreateMap<Domain.Response.GetOrderDetailResponseModel, LibraryShared.Cement.ViewModels.Pages.Scheduling.OrderInfoViewModel>().ReverseMap();

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Input;
 using Domain.Cemento.Response.OrderDetail;
 using Domain.Models.Orders;
-using LibraryShared.Classes.Commands;
 using LibraryShared.ViewModels;
 using Prism.Commands;
 using Prism.Mvvm;

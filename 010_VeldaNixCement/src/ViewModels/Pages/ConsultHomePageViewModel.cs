@@ -10,7 +10,6 @@ using Domain.Cemento;
 using Domain.Cemento.Response.Payment;
 using Domain.Cemento.Services;
 using VeldaNix.Cement.Views.Partials;
-using LibraryShared.Classes.Commands;
 using LibraryShared.Classes.Dependencies;
 using LibraryShared.Classes.Events;
 using LibraryShared.Classes.Helpers;

@@ -23,6 +23,7 @@ using LibraryShared.ViewModels;
 using Prism.Common;
 using Prism.Navigation;
 using Xamarin.Essentials;
+using Xamarin.Forms.Internals;
 using XamForms.Controls;
 using GetReferalRequestModel = Domain.Cemento.Request.OrderDetail.GetReferalRequestModel;
 

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using Domain.Cemento;
 using Domain.Cemento.Services;
 using Domain.Response;
-using LibraryShared.Classes.Commands;
 using LibraryShared.Classes.Dependencies;
 using LibraryShared.Classes.Helpers;
 using LibraryShared.ViewModels;

@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Rg.Plugins.Popup.Enums;
-using Rg.Plugins.Popup.Extensions;
 using LibraryShared.Resources.Messages;
 using LibraryShared.Classes;
 using LibraryShared.Enums;

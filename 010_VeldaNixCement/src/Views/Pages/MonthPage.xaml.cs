@@ -1,4 +1,3 @@
-using VeldaNix.Cement.Interfaces;
 using VeldaNix.Cement.ViewModels.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -4,8 +4,6 @@ using LibraryShared.Views.Partials.Entries;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using LibraryShared.Resources.Messages;
-using Domain.Base.Resources.Messages;
-using Constants.Base.Response;
 
 namespace VeldaNix.Cement.Views.Pages
 {

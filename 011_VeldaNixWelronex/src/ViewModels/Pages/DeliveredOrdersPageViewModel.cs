@@ -1,4 +1,3 @@
-using Common.Welronexo.Extensions;
 using Domain.Welronexo.Models;
 using Domain.Welronexo.Models.Order;
 using Domain.Welronexo.Models.Order.Consult;

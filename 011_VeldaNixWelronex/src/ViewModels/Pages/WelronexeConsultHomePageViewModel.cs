@@ -1,6 +1,5 @@
 using Common.Base.Enum;
 using Common.Base.Enum.Alerts;
-using Common.Welronexo.Extensions;
 using Domain.Base.Services.PortalLogin;
 using Domain.Welronexo.Models;
 using Domain.Welronexo.Models.Order;
@@ -30,7 +29,7 @@ namespace VeldaNix.Welronex.ViewModels.Pages
     /// </summary>
     public class WelronexeConsultHomePageViewModel : ViewModelBase
     {
-        private const string WelronexeConsultAppId = "YOUR_WELRONEXE_CONSULT_APP_ID";
+        private const string WelronexeConsultAppId = "85777315-719A-4D46-B69F-D36385E39533";
 
         private IAccountService _accountService;
         private readonly IAlertsService _alertsService;

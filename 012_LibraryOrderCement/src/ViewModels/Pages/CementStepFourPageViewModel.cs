@@ -49,6 +49,13 @@ namespace LibraryOrder.Cement.ViewModels.Pages
             _minimumOrderService = minimumOrderService;
             _orderService = orderService;
             _mapper = mapper.GetMapper();
+            // The service reports through these; this page owns it and hands them its dialogs and navigation.
+            if (_minimumOrderService is MinimumOrderService service)
+            {
+                service.ShowMessage = async (message, then) => { await DialogsComponent.Alert(message); then?.Invoke(); };
+                service.ShowException = (ex, origin, description) => ExceptionHelper.Handle(ex, this);
+                service.GoPreviousStep += async () => await NavigationService.GoBackAsync();
+            }
         }
 
         public override async void Initialize(INavigationParameters parameters)

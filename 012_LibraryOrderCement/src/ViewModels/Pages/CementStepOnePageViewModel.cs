@@ -503,6 +503,10 @@ namespace LibraryOrder.Cement.ViewModels.Pages
                     }
                 }
             }
+            catch (GeneralException ex)
+            {
+                await DialogsComponent.Alert(ex.Message, "Aceptar");
+            }
             catch (Exception ex)
             {
                 ExceptionHelper.Handle(ex, this);

@@ -8,7 +8,6 @@ using Domain.Cemento.Coordinator;
 using Domain.Cemento.Models;
 using System.Windows.Input;
 using Common.Cemento.Enum;
-using Common.Cemento.Models;
 using Domain.Cemento;
 using Domain.Cemento.Services;
 using LibraryShared.Classes.Helpers;

@@ -1,7 +1,5 @@
 using AutoMapper;
 using Common.Base.Dependencies.Mapper;
-using Common.Cemento.Extensions;
-using Common.Cemento.Services;
 using Common.Enum;
 using Common.Shared.Classes.Helpers;
 using Common.Shared.Classes.Resources;
@@ -9,7 +7,6 @@ using Domain.Cemento.Coordinator;
 using Domain.Cemento.Models;
 using Domain.Cemento.Services;
 using Domain.Models.Builder;
-using LibraryShared.Cement.Classes.Resources;
 using LibraryShared.Cement.ViewModels.Domain;
 using LibraryShared.Classes.Dependencies;
 using LibraryShared.ViewModels;
@@ -370,6 +367,8 @@ namespace LibraryOrder.Cement.ViewModels.Pages
                     lstCombo.ForEach(combo => combo.Quantity = deliveryModel.Quantity * combo.CompNumber);
 
                     var productModel = _mapper.Map<ProductViewModel>(deliveryModel);
+                    // The builder numbers the line by its Position; Edit and Delete find the row by its own Id.
+                    productModel.Id = product.Id;
 
                     productModel.Combo = new ObservableCollection<ComboViewModel>(lstCombo);
                     productModel.Edit += EditProduct_Event;

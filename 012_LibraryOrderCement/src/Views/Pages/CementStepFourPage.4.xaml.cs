@@ -1,30 +1,16 @@
-using LibraryShared.Domain.Models.Settings;
-using LibraryOrder.Cement.ViewModels.Pages.StepFour;
 using Constants;
 using Prism.Navigation;
 using Prism.Services;
 using Rg.Plugins.Popup.Contracts;
-using ViewModels.Views.Pages;
-using Domain.Cemento.Models.Cemento.StepFour;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FFImageLoading.Svg.Forms;
-using LibraryShared.Classes.AppResources;
 using LibraryShared.Classes.Extensions;
 
 namespace LibraryOrder.Cement.Views.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CementStepFourPage : ContentPage
     {
-        public CementStepFourPage(INavigationService navigationService, IPageDialogService dialogService, IPopupNavigation popupNavigationService) : base()
-        {
-            InitializeComponent();
-            // The view model is created directly here, not resolved from a container, so the page
-            // constructor has to receive all three services that the view model needs.
-            BindingContext = new CementStepFourPageViewModel(navigationService, dialogService, popupNavigationService);
-        }
-
         /// <summary>
         /// Looks in the page's resources first, then the application's. A missing key returns
         /// default(T): null for a converter, 0 for a font size, and a transparent Color for a

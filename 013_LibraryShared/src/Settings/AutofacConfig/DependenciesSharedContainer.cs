@@ -1,5 +1,4 @@
 using Infraestructure.Base.Repositories;
-using Infraestructure.Base.Services;
 using Unity;
 using Unity.Lifetime;
 using Base.Infraestructure.Repositories.Data;

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Input;
 using System.Threading.Tasks;
-using Common.Base.ViewModel.Navigation;
-using Common.Base.Pages.Navigation;
 using Prism.Commands;
 using Prism.Navigation;
 

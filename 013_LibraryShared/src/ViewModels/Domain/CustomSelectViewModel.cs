@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Common.Base.ViewModel.Navigation;
 using Prism.Commands;
 using Prism.Navigation;
 

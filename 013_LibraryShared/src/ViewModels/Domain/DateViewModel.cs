@@ -1,8 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Common.Base.Pages.Navigation;
-using Common.Base.ViewModel.Navigation;
 using Prism.Commands;
 using Prism.Navigation;
 

@@ -1,5 +1,3 @@
-using Common.Base.ViewModel.Navigation;
-using Common.Base.Pages.Navigation;
 
 namespace LibraryShared.ViewModels.Domain
 {

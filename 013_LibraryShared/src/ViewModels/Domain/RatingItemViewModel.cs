@@ -1,6 +1,4 @@
 using System.Windows.Input;
-using Common.Base.ViewModel.Navigation;
-using Common.Base.Pages.Navigation;
 using Prism.Commands;
 using Prism.Navigation;
 

@@ -3,8 +3,6 @@ using LibraryShared.Classes.Events;
 using Prism.Events;
 using Prism.Navigation;
 using Constants.Base;
-using Common.Base.Pages.Navigation;
-using Common.Base.ViewModel.Navigation;
 using Common.Base.Dependencies.Preferences;
 using Domain.Base.Services.PortalLogin;
 

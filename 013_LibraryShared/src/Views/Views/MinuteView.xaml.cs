@@ -1,9 +1,5 @@
 using Xamarin.Forms;
-using Domain.Cemento.Resources.StringResources;
 using LibraryShared.Resources.Messages;
-using Constants.Shared.Contents;
-using Common.Shared.Constants.Catalogs;
-using Constants.Base.Enumerations;
 using System.Diagnostics.CodeAnalysis;
 
 

@@ -1,79 +1,23 @@
 namespace Domain.Welronexo.Models.Order
 {
     // Pares de los perfiles de AutoMapper (007) sin llamadas en la app: solo el tipo.
-    public class PourMethodModel
-    {
-    }
-
-    public class StoreOrderModel
-    {
-    }
-
-    public class StoreOrderModifyRequestModel
-    {
-    }
-
-    public class StoreOrderModifyResponseModel
-    {
-    }
-
-    public class ProductsAlgarRequestModel
-    {
-    }
-
-    public class ProductsAlgarResponseModel
-    {
-    }
-
-    public class PurchaseOrderRequestModel
-    {
-    }
-
-    public class PurchaseOrderResponseModel
-    {
-    }
-
-    public class PurchaseOrderProductModel
-    {
-    }
-
-    public class AvailableOrdersModel
-    {
-    }
-
-    public class BaseConfirmOrderModel
-    {
-    }
-
-    public class ConfirmOrderModel
-    {
-    }
-
-    public class SelectOrderOptionModel
-    {
-    }
-
-    public class ConfirmResponseModel
-    {
-    }
-
-    public class ConfirmModifyRequestModel
-    {
-    }
-
-    public class ConfirmModifyResponseModel
-    {
-    }
-
-    public class SameOrderModel
-    {
-    }
-
-    public class WebOrderModel
-    {
-    }
-
-    public class AlternativasMessageModel
-    {
-    }
+    public class PourMethodModel { }
+    public class StoreOrderModel { }
+    public class StoreOrderModifyRequestModel { }
+    public class StoreOrderModifyResponseModel { }
+    public class ProductsAlgarRequestModel { }
+    public class ProductsAlgarResponseModel { }
+    public class PurchaseOrderRequestModel { }
+    public class PurchaseOrderResponseModel { }
+    public class PurchaseOrderProductModel { }
+    public class AvailableOrdersModel { }
+    public class BaseConfirmOrderModel { }
+    public class ConfirmOrderModel { }
+    public class SelectOrderOptionModel { }
+    public class ConfirmResponseModel { }
+    public class ConfirmModifyRequestModel { }
+    public class ConfirmModifyResponseModel { }
+    public class SameOrderModel { }
+    public class WebOrderModel { }
+    public class AlternativasMessageModel { }
 }

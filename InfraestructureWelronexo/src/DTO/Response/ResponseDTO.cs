@@ -1,19 +1,8 @@
 namespace Infraestructure.Welronexo.DTO.Response
 {
     // Pares de los perfiles de AutoMapper (007) sin llamadas en la app: solo el tipo.
-    public class ResponseSegmentacionDTO
-    {
-    }
-
-    public class ResponseAvailableDateDTO
-    {
-    }
-
-    public class ResponseHourSegmentationDTO
-    {
-    }
-
-    public class PollResponseDTO
-    {
-    }
+    public class ResponseSegmentacionDTO { }
+    public class ResponseAvailableDateDTO { }
+    public class ResponseHourSegmentationDTO { }
+    public class PollResponseDTO { }
 }

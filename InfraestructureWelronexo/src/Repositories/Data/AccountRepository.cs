@@ -13,7 +13,6 @@ namespace Infraestructure.Welronexo.Repositories.Data
     {
         public AccountRepository(ISQLiteConnectionDependency sqliteConnection) : base(sqliteConnection)
         {
-            DataContext.CreateTable<AccountEntity>();
         }
 
         public AccountEntity GetByCode(string childCode)

@@ -11,6 +11,7 @@ namespace Domain.Request.Schedule.ConfirmSchedule
     {
         public string IdBooking { get; set; }
         public string Driver { get; set; }
+        public string Trailer { get; set; }
         public string DriverName { get; set; }
         public string Plate { get; set; }
         public string ClientName { get; set; }

@@ -1,12 +1,9 @@
-using Common.Shared.Classes.Constants;
 using Common.Shared.Classes.Helpers;
 using Common.Shared.Classes.Resources;
 using VeldaNix.Cement.ViewModels;
 using LibraryOrder.Cement.ViewModels;
 using LibraryShared.Classes.Constants;
-using LibraryShared.Classes.CustomEntities;
 using LibraryShared.Classes.Dependencies;
-using LibraryShared.Classes.EventAggregators.Events;
 using LibraryShared.ViewModels;
 using Prism.Events;
 using Prism.Navigation;

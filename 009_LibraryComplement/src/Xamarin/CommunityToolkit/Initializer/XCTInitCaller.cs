@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.CommunityToolkit.Helpers;
-using static Constants.Base.ApplicationConstants;
 
 [assembly: Dependency(typeof(Xamarin.CommunityToolkit.Initializer.XCTInitCaller))]
 namespace Xamarin.CommunityToolkit.Initializer

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using Common.Base.Exceptions;
-using Common.Welronexo.Bootstrap;
 using Domain.Welronexo.Models.Order.Consult;
 using Domain.Welronexo.Services;
 using LibraryShared.Classes.Helpers;

@@ -459,7 +459,10 @@ namespace LibraryOrder.Cement.ViewModels.Pages.MinOrder
             var productViewModel = (VehicleGroupingProductResponseViewModel)sender;
             var productModel = _mapper.Map<VehicleGroupingProductResponseModel>(productViewModel);
 
-            productViewModel.Quantity = double.Parse(_minimumOrderService.ChangeProductQuantityCustom(productModel, newValue));
+            // The service answers null for an empty entry (it set the row to 0) or a non-numeric one
+            // (it showed the message and kept the row), so the row's own quantity stands then.
+            var quantity = _minimumOrderService.ChangeProductQuantityCustom(productModel, newValue);
+            productViewModel.Quantity = quantity == null ? productModel.Quantity : double.Parse(quantity);
             IsModified = true;
             CanConfirm = false;
             return Task.CompletedTask;

@@ -281,6 +281,8 @@ namespace LibraryOrder.Cement.ViewModels.Pages.StepFive
             {
                 using (LoadingComponent.Show())
                 {
+                    // A restored or repeated order arrives without prices: they are asked for here.
+                    _productPrices = _productPrices ?? await _orderService.GetProductPrices();
                     if (_productPrices != null)
                     {
                         await ShowProductsPrice();

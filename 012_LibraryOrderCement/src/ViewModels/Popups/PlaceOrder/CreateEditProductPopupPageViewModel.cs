@@ -8,11 +8,9 @@ namespace LibraryOrder.Cement.ViewModels.Popups.PlaceOrder
     using System.Windows.Input;
 
     using Common.Cemento.Enum;
-    using Common.Cemento.Validations;
     using Common.Shared.Classes.Helpers;
     using Common.Shared.Classes.Resources;
 
-    using Domain.Cemento.Builders;
     using Domain.Cemento.Coordinator;
     using Domain.Cemento.Models;
     using Domain.Cemento.Services;
@@ -25,7 +23,6 @@ namespace LibraryOrder.Cement.ViewModels.Popups.PlaceOrder
 
     using Prism.Commands;
     using Prism.Navigation;
-    using Prism.Services.Dialogs;
 
     using Xamarin.Forms;
 

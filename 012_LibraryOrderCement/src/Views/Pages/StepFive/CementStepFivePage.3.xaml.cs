@@ -1,23 +1,13 @@
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
-using LibraryOrder.Cement.ViewModels.StepFive;
 using LibraryShared.Classes.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace LibraryOrder.Cement.Views.Pages.StepFive
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CementStepFivePage : ContentPage
     {
-        public CementStepFivePage()
-        {
-            // The view model is assigned before InitializeComponent, so bindings declared in XAML
-            // resolve against it as soon as they are created.
-            BindingContext = new Page5ViewModel();
-            InitializeComponent();
-        }
-
         private View CreateOrderSummaryView()
         {
             var layout = new StackLayout

@@ -1,7 +1,4 @@
 using System;
-using Common.Base.Pages.Navigation;
-using Common.Base.ViewModel.Navigation;
-using Domain.Base.Services.Download;
 using Prism.Commands;
 
 namespace LibraryShared.ViewModels.Domain.Invoices

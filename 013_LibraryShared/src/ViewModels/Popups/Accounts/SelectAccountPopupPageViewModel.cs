@@ -4,7 +4,6 @@ using Common.Base.Dependencies.Preferences;
 using Constants.Base;
 using Domain.Base.Services.PortalLogin;
 using LibraryShared.Classes.Helpers;
-using LibraryShared.Controls.ViewModels;
 using LibraryShared.ViewModels.Domain;
 using Prism.Navigation;
 using System;

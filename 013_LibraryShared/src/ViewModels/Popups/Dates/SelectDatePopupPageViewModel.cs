@@ -1,4 +1,3 @@
-using Domain.Base.Exceptions;
 using Domain.Base.Services;
 using Prism.Commands;
 using Prism.Navigation;

@@ -110,7 +110,7 @@ namespace LibraryShared.Cement.ViewModels.Pages.Complaints
             // AddressProject and Subject must already hold an AccountModel and a
             // ComplaintSubjectResponseModel; any other value makes the casts throw. The complaint
             // origin is always 1.
-            var complaintrRequest = new Domain.Request.Complaints.ConfirmComplaintRequestModel
+            var complaintrRequest = new global::Domain.Request.Complaints.ConfirmComplaintRequestModel
             {
                 ClientId = ((AccountModel)AddressProject).Client,
                 ComplaintOriginId = 1,

@@ -12,7 +12,6 @@ using Prism.Navigation;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using LibraryShared.ViewModels.Interfaces;
 using System.Collections.Generic;
 using Common.Shared.Classes.Helpers;
 using Common.Shared.Classes.Resources;

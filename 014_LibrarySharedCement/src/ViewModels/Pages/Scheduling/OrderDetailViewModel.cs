@@ -566,11 +566,10 @@ namespace LibraryShared.Cement.ViewModels.Pages.Scheduling
             // allowance.
             ValidateMultipleQuantity.ValidateQuantityMultiplier(QuantityToSchedule, Presentation, out int roundedNumber, GetMaxQtityAccordingWeight(Presentation.PesoBruto));
 
-            // The cast truncates PesoBruto before multiplying, while SetQuantityValue truncates
-            // only the product. Fractional unit weights can therefore differ from WeightToSchedule
-            // and trigger the alert.
+            // The alert tells the user only when rounding to the multiple changed the typed
+            // quantity.
             var weight = roundedNumber * (int)Presentation.PesoBruto;
-            if (weight != WeightToSchedule)
+            if (roundedNumber != QuantityToSchedule)
             {
                 await Application.Current.MainPage.DisplayAlert("Error", "Cantidad ha sido normalizada según el multiplo de (" + roundedNumber + "). El peso en camión no corresponde al de las órdenes. Por favor revisar y/o reintentar.", "OK");
             }

@@ -348,6 +348,7 @@ namespace LibraryShared.Cement.ViewModels.Pages.Scheduling
                 { "OrderToSchedule", OrdersData },
                 { "Driver", Driver },
                 { "VehiclePlate", Vehicle },
+                { "TrailerPlate", Trailer },
                 { "TotalWeight", TotalWeight },
                 { "TotalBags", TotalBags },
                 { "SelectedAccount", SelectedAccount }
@@ -581,8 +582,8 @@ namespace LibraryShared.Cement.ViewModels.Pages.Scheduling
 
             // Fraction of the vehicle capacity in use, 0..1 while within limit. Example: 24000 kg
             // scheduled on a 30000 kg capacity gives 0.8. EnableWeight is 0 until a vehicle is
-            // picked, so this divides by zero unless a vehicle has set a capacity first.
-            PercentageLoaded = (decimal)TotalWeight / (decimal)EnableWeight;
+            // picked, and the load counts as 0 until then.
+            PercentageLoaded = EnableWeight == 0 ? 0 : (decimal)TotalWeight / (decimal)EnableWeight;
             ProgressTruckWeight = PercentageLoaded;
 
             if (PercentageLoaded <= 1)

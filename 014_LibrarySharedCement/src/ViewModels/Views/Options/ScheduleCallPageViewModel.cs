@@ -5,7 +5,6 @@ using Domain.Base.Services;
 using Domain.Base.Services.PortalLogin;
 using Domain.Cemento.Models;
 using Domain.Cemento.Services;
-using LibraryShared.Classes.Coordinators;
 using LibraryShared.Classes.Helpers;
 using LibraryShared.ViewModels;
 using Prism.Commands;

@@ -1,11 +1,6 @@
 namespace Domain.Welronexo.Models.Complaints.Request
 {
     // Pares de los perfiles de AutoMapper (007) sin llamadas en la app: solo el tipo.
-    public class ComplaintsHistoryRequestModel
-    {
-    }
-
-    public class ConfirmComplaintRequestModel
-    {
-    }
+    public class ComplaintsHistoryRequestModel { }
+    public class ConfirmComplaintRequestModel { }
 }

@@ -15,6 +15,7 @@ namespace Infraestructure.DTO.Request.Schedule.ConfirmSchedule
         /// Cedula del conductor
         /// </summary>
         public string Driver { get; set; }
+        public string Trailer { get; set; }
         /// <summary>
         /// Nombre del conductor(nombre+apellido)
         /// </summary>

@@ -4,7 +4,6 @@ using Domain.Base.Services.PortalLogin;
 using Domain.Response.Schedule;
 using Domain.Response.Schedule.AvailableSchedules;
 using Domain.Response.Schedule.ConfirmSchedule;
-using LibraryShared.Cement.ViewModels.Pages.Base.Scheduling;
 using LibraryShared.Cement.Views.Pages.Scheduling;
 using LibraryShared.ViewModels;
 using Prism.Navigation;

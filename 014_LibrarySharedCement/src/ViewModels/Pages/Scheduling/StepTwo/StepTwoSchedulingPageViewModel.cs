@@ -1,7 +1,5 @@
 using AutoMapper;
-using Common.Base.Constants.Enums;
 using Common.Base.Dependencies.Mapper;
-using Common.Base.Extensions;
 using Common.Base.Helper;
 using Common.Cemento.Resources;
 using Domain.Base.Models;
@@ -17,7 +15,6 @@ using Domain.Response.Schedule.BlockSelectedHour;
 using Domain.Response.Schedule.ConfirmSchedule;
 using Domain.Services;
 using FFImageLoading.Svg.Forms;
-using LibraryShared.Cement.ViewModels.Pages.Scheduling.StepThree;
 using LibraryShared.Cement.Views.Pages.Scheduling;
 using LibraryShared.Classes.Components.Timer;
 using LibraryShared.Classes.Helpers;
@@ -53,6 +50,8 @@ namespace LibraryShared.Cement.ViewModels.Pages.Scheduling.StepTwo
 
         private DriverInfoModel _driver;
         public DriverInfoModel Driver { get => _driver; private set => SetProperty(ref _driver, value); }
+
+        public string Trailer { get; private set; }
 
         private VehicleInfoViewModel _vehicle;
         public VehicleInfoViewModel Vehicle { get => _vehicle; private set => SetProperty(ref _vehicle, value); }
@@ -119,6 +118,7 @@ namespace LibraryShared.Cement.ViewModels.Pages.Scheduling.StepTwo
             Orders = filteredOrders;
             Driver = parameters.GetValue<DriverInfoModel>("Driver");
             Vehicle = parameters.GetValue<VehicleInfoViewModel>("VehiclePlate");
+            Trailer = parameters.GetValue<string>("TrailerPlate");
             TotalWeight = parameters.GetValue<int>("TotalWeight");
             TotalBags = parameters.GetValue<int>("TotalBags");
 
@@ -526,6 +526,7 @@ namespace LibraryShared.Cement.ViewModels.Pages.Scheduling.StepTwo
                 Nit = SelectedAccount.NIT,
                 PlantName = MainOrderData.Header.PlantNameParent,
                 Plate = Vehicle.Plate,
+                Trailer = Trailer,
                 ShipToCode = MainOrderData.Header.ShipToCode,
                 SoldToCode = MainOrderData.Header.SoldToCode,
                 TotalOrderTons = (decimal)TotalWeight / 1000,

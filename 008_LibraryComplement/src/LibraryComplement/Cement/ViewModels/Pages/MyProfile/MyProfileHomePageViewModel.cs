@@ -1,10 +1,7 @@
-using Common.Base.Classes.Helpers;
 using Common.Base.Enum;
-using Common.Base.Helpers;
 using Common.Cemento.Enum;
 using Common.Shared.Classes.Helpers;
 using Common.Shared.Classes.Resources;
-using Domain.Cemento.Helpers;
 using Domain.Cemento.Models;
 using Domain.Cemento.Services;
 using Domain.Response.AddressAutoManagement;

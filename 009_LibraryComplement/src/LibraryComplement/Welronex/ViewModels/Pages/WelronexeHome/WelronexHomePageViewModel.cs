@@ -1,16 +1,10 @@
 using AutoMapper;
-using Common.Base.Constants.AreaComercial;
-using Common.Base.Constants.ClaimsDomain;
-using Common.Base.Constants.ErrorLogs;
-using Common.Base.Constants.Reload;
 using Common.Base.Dependencies.Mapper;
 using Common.Base.Enum;
-using Domain.Base.Services.AccountStatus;
 using Domain.Base.Services.PortalLogin;
 using Domain.Welronexo.Models;
 using Domain.Welronexo.Models.Order;
 using Domain.Welronexo.Models.Order.Consult;
-using Domain.Welronexo.Required.Order;
 using Domain.Welronexo.Services;
 using LibraryComplement.Welronex.Components.Dialogs.WelronexCustom;
 using VeldaNix.Welronex.Utils.DataParty;
@@ -35,7 +29,7 @@ namespace LibraryComplement.Welronex.ViewModels.Pages.WelronexeHome
 {
     public class WelronexHomePageViewModel : ViewModelBase
     {
-        private const string OrdersApplicationId = "00000000-0000-0000-0000-000000000000";
+        private const string OrdersApplicationId = "85777315-719A-4D46-B69F-D36385E39533";
         [Notify] private NavigationMode _navigationMode;
         private readonly IMapper _mapper;
         private readonly IAccountService _accountService;
@@ -49,6 +43,12 @@ namespace LibraryComplement.Welronex.ViewModels.Pages.WelronexeHome
         [Notify] private ObservableCollection<OrderHomeViewModel> _customOrders;
         [Notify] private string _title;
         private bool _appeared;
+        public NavigationMode NavigationMode { get => _navigationMode; set => SetProperty(ref _navigationMode, value); }
+        public AccountModel SelectedAccount { get => _selectedAccount; set => SetProperty(ref _selectedAccount, value); }
+        public List<OrderModel> Orders { get => _orders; set => SetProperty(ref _orders, value); }
+        public List<OrderModel> FilteredOrders { get => _filteredOrders; set => SetProperty(ref _filteredOrders, value); }
+        public ObservableCollection<OrderHomeViewModel> CustomOrders { get => _customOrders; set => SetProperty(ref _customOrders, value); }
+        public string Title { get => _title; set => SetProperty(ref _title, value); }
         public ICommand SelectOptionCommand => new Prism.Commands.DelegateCommand(async () => await SelectAccount());
         public ICommand GoPlaceOrderCommand => new Prism.Commands.DelegateCommand(async () => await GoPlaceOrderCommandDelegate());
         public ICommand GoOrdersTodayCommand => new Prism.Commands.DelegateCommand(async () =>

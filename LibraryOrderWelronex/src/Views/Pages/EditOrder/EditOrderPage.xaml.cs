@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LibraryOrder.Welronex.Views.Pages.EditOrder
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class EditOrderPage : ContentPage
+    {
+        public EditOrderPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
