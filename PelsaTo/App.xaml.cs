@@ -2,13 +2,17 @@ using System.Collections.Generic;
 using System.Reflection;
 using AutoMapper;
 using Constants.Base;
+using LibraryBase.Cement.Classes.DependencyClients;
+using LibraryBase.Cement.Settings;
 using LibraryBase.Welronex.Settings;
 using LibraryShared;
+using LibraryShared.Classes.Dependencies;
 using Prism;
 using Prism.Ioc;
 using Prism.Unity;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using CementMaps = LibraryBase.Cement.Settings.AutomapperConfig;
 using WelronexMaps = LibraryBase.Welronex.Settings.AutomapperConfig;
 
 namespace PelsaTo
@@ -45,6 +49,9 @@ namespace PelsaTo
         {
             containerRegistry.RegisterForNavigation<NavigationPage>();
             AppShared.RegisterTypesAgosOne(containerRegistry);
+            DependenciesCementContainer.Register(containerRegistry);
+            PagesCementContainer.Register(containerRegistry);
+            containerRegistry.Register<ICementoDependency, CementClient>();
             DependenciesWelronexContainer.Register(containerRegistry);
             PagesWelronexContainer.Register(containerRegistry);
 
@@ -53,6 +60,10 @@ namespace PelsaTo
                 KeepPublicSourceExtensions((Profile)cfg);
                 foreach (var profile in new Profile[]
                 {
+                    new CementMaps.DtoEntityProfile(),
+                    new CementMaps.EntityModelProfile(),
+                    new CementMaps.DtoModelProfile(),
+                    new CementMaps.ModelViewModelProfile(),
                     new WelronexMaps.DtoEntityProfile(),
                     new WelronexMaps.EntityModelProfile(),
                     new WelronexMaps.DtoModelProfile(),

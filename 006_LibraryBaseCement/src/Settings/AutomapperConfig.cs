@@ -90,8 +90,6 @@ namespace LibraryBase.Cement.Settings
 
                 CreateMap<Domain.Models.ComboItemModel, Infraestructure.Entities.ComboItemEntity>()
                     .ReverseMap();
-                CreateMap<Domain.Base.Models.UserModel, Infraestructure.Base.Entities.UserEntity>().ReverseMap();
-                CreateMap<Domain.Base.Models.PortalLogin.UpdateDateModel, Base.Infraestructure.Entities.UpdateDateEntity>().ReverseMap();
 
                 // The order entity stores only codes and ids of its related objects, so each
                 // nested object is reduced to one key. Expression-based MapFrom returns the member
@@ -144,7 +142,6 @@ namespace LibraryBase.Cement.Settings
                     .ReverseMap();
                 CreateMap<ModelHolidaysDTO, ModelHolidaysModel>().ReverseMap();
                 CreateMap<ModelPaynConditionDTO, ModelPaynConditionModel>().ReverseMap();
-                CreateMap<Domain.Base.Models.Utils.RequestContactModel, Base.Infraestructure.DTO.Request.Utils.RequestContactDTO>().ReverseMap();
                 // StartDate and FinalDate are skipped in both directions, so the caller must set
                 // them itself. A map that relies on them alone leaves them at their defaults.
                 CreateMap<ModelSearchOrderDTO, ModelSearchOrderModel>().ForMember(x => x.FinalDate, opts => opts.Ignore()).ForMember(x => x.StartDate, opts => opts.Ignore());

@@ -21,6 +21,7 @@ namespace Domain.Cemento.Services
         Task<bool> CancelOrder();
         Task CancelLineOrder(OrderDetailModel model);
         Task CheckAvailability();
+        Task CheckModify();
         Task ModifyOrder();
         void GetProductAndPresentation(string productToSearch, out PresentationModel presentation, out ProductModel product);
     }

@@ -31,7 +31,7 @@ namespace VeldaNix.Cement.ViewModels.Popups
                     lineEdited.DeliveryDate = Dateselected.Value.ToString("yyyy-MM-dd");
                     _modifyOrderService.LineEdited = lineEdited;
 
-                    //TMP await _modifyOrderService.CheckModify();
+                    await _modifyOrderService.CheckModify();
                 }
             }
             catch (Exception exception)

@@ -1,4 +1,5 @@
 using Infraestructure.Base.Repositories;
+using Infraestructure.Base.Repositories.WS;
 using Unity;
 using Unity.Lifetime;
 using Base.Infraestructure.Repositories.Data;
@@ -40,6 +41,7 @@ namespace LibraryShared.Settings.AutofacConfig
                 AllClasses.FromAssemblies(typeof(IUtilService).Assembly)
                     .Where(t => t.Namespace != null && t.Namespace.StartsWith("Domain.Base") && t.Name.EndsWith("Service")),
                 WithMappings.FromAllInterfaces);
+            container.RegisterType<IScoreExperienceRepository, ScoreExperienceRepository>();
 
             container.RegisterType<IMapperDependency, MapperClient>(new ContainerControlledLifetimeManager());
             container.RegisterType<IUserPreferencesDependency, UserPreferencesDependency>(new ContainerControlledLifetimeManager());

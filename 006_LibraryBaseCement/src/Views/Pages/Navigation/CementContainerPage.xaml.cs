@@ -6,7 +6,6 @@ using System;
 using System.ComponentModel;
 using Unity;
 using Prism.Unity;
-using Prism.Unity.Forms;
 using LibraryShared.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -4,7 +4,6 @@ using LibraryOrder.Cement.Views.Pages;
 using LibraryShared.Classes.Constants;
 using System;
 using Unity;
-using Prism.Unity.Forms;
 using LibraryShared.Classes;
 using LibraryShared.Classes.Dependencies;
 using LibraryShared.Views;

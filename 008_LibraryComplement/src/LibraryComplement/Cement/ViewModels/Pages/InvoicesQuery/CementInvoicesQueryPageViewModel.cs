@@ -20,6 +20,7 @@ using LibraryShared.Classes.Events;
 using LibraryShared.Classes.Helpers;
 using LibraryShared.Enums;
 using LibraryShared.ViewModels.Domain.Invoices;
+using LibraryComplement.Cement.Views.Pages.InvoicesQuery;
 using Newtonsoft.Json;
 using Prism.Events;
 using Prism.Navigation;
