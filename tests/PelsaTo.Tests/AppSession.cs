@@ -57,6 +57,14 @@ namespace PelsaTo.Tests
             }
         }
 
+        /// <summary>Signs in through the sign-in page and returns the hub's screen.</summary>
+        public string SignIn(string user = "ana.gomez@andina.example", string password = "Andina2024*")
+        {
+            Send("type Usuario=" + user);
+            Send("type Contraseña=" + password);
+            return Send("tap Ingresar");
+        }
+
         public void Dispose()
         {
             try
