@@ -1,6 +1,6 @@
 // Stand-in for the sign-in service, which is not rebuilt: a plain page (user, password, "Ingresar") registered as
 // "LoginPage" that signs in against the backend, stores the session where the app's own code reads it (preferences
-// and the user, profile and role rows of its repositories) and goes to the hub.
+// and the user, profile and role rows of its repositories), fetches the portal applications (terms) and goes to the hub.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -10,6 +10,7 @@ using Base.Infraestructure.Entities;
 using Base.Infraestructure.Repositories.Data;
 using Common.Base.Dependencies.Preferences;
 using Constants.Base;
+using Domain.Base.Services.PortalLogin;
 using Infraestructure.Base.Entities;
 using Infraestructure.Base.Repositories.Data;
 using LibraryShared.Classes.Components;
@@ -50,6 +51,7 @@ namespace PelsaTo.Headless
                 return;
             }
             Session.Store(reply["Data"]);
+            await Session.Get<IUserPortalLoginService>().GetApplications();
             Session.Get<ITordeRaDependency>().GoToMain();
         }
     }

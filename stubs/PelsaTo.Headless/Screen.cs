@@ -5,6 +5,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using Prism;
+using Prism.Ioc;
+using Prism.Navigation;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -292,6 +295,7 @@ namespace PelsaTo.Headless
                 "tab" => Tab(argument),
                 "menu" => Menu(),
                 "back" => Back(),
+                "go" => Go(argument),
                 _ => $"unknown command: {command}",
             };
             if (error != null)
@@ -398,6 +402,13 @@ namespace PelsaTo.Headless
             if (flyout == null)
                 return "no menu here";
             flyout.IsPresented = true;
+            return null;
+        }
+
+        /// <summary>Navigates to a route as the app's own code does (for a page the menu hides on this platform).</summary>
+        static string Go(string uri)
+        {
+            PrismApplicationBase.Current.Container.Resolve<INavigationService>().NavigateAsync(uri);
             return null;
         }
 
