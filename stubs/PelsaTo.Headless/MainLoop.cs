@@ -115,12 +115,21 @@ namespace PelsaTo.Headless
         {
             lock (_gate)
                 return !_running && _queue.Count == 0 && (_timers.Count == 0 || Min() > DateTime.UtcNow + window)
-                    && HttpWatch.InFlight == 0 && ThreadPool.PendingWorkItemCount == 0;
+                    && HttpWatch.InFlight == 0 && ThreadPool.PendingWorkItemCount == 0 && !PoolBusy();
+        }
+
+        /// <summary>Whether a thread-pool thread is running work (e.g. a continuation reading a reply).</summary>
+        static bool PoolBusy()
+        {
+            ThreadPool.GetMaxThreads(out var max, out _);
+            ThreadPool.GetAvailableThreads(out var free, out _);
+            return free < max;
         }
 
         /// <summary>
         /// Blocks the calling (non-loop) thread until the app is idle: no queued work, no timer due soon, no HTTP
-        /// request in flight and no thread-pool work finishing, for a short quiet period; gives up after a while.
+        /// request in flight and no thread-pool work queued, running or finishing, over a short quiet period seen on several
+        /// checks (a starved checker sees it only once); gives up after a while.
         /// </summary>
         public void WaitIdle()
         {
@@ -129,6 +138,7 @@ namespace PelsaTo.Headless
             var total = Stopwatch.StartNew();
             var still = Stopwatch.StartNew();
             var completed = ThreadPool.CompletedWorkItemCount;
+            var checks = 0;
             while (total.Elapsed < TimeSpan.FromSeconds(30))
             {
                 Thread.Sleep(20);
@@ -137,8 +147,9 @@ namespace PelsaTo.Headless
                 {
                     completed = now;
                     still.Restart();
+                    checks = 0;
                 }
-                else if (still.Elapsed >= quiet)
+                else if (++checks >= 10 && still.Elapsed >= quiet)
                     return;
             }
         }

@@ -1,0 +1,62 @@
+using Xunit;
+
+namespace PelsaTo.Tests
+{
+    public class ContactTests
+    {
+        /// <summary>Signs in and opens Contact us from the menu of the Cement line (whose start syncs the accounts).</summary>
+        static AppSession ContactUs()
+        {
+            var app = new AppSession();
+            app.SignIn();
+            app.Send("menu");
+            app.Send("tap Cemento");
+            app.Send("menu");
+            app.Send("tap Contáctanos");
+            return app;
+        }
+
+        [Fact]
+        public void Call_us_asks_the_dialer_for_the_number_and_chat_opens_the_browser()
+        {
+            using var app = ContactUs();
+            app.Send("tap Llámanos");
+            Assert.Contains("[dialer] 300 000 00 00", app.Send("tap LÍNEA LOCAL"));
+            app.Send("back");
+            Assert.Contains("[browser] https://chat.example:8443/EbChatCemento/", app.Send("tap Chatea con nosotros"));
+        }
+
+        [Fact]
+        public void Write_to_us_asks_for_the_subject_then_sends_the_message_and_clears_the_form()
+        {
+            using var app = ContactUs();
+            var form = app.Send("tap Escríbenos");
+            Assert.Contains("Ingresar: Ana_", form);
+            Assert.Contains("Ingresar: ana.gomez@andina.example_", form);
+            Assert.Contains("Ingrese el asunto", app.Send("tap ENVIAR"));
+            app.Send("tap Aceptar");
+            app.Send("type Asunto=Factura duplicada");
+            app.Send("type Comentarios=Llegó dos veces la misma factura");
+            Assert.Contains("¡Tu mensaje ha sido enviado con éxito!", app.Send("tap ENVIAR"));
+            var after = app.Send("tap Aceptar");
+            Assert.DoesNotContain("Factura duplicada", after);
+            Assert.Contains("Ingresar: Ana_", after);
+        }
+
+        [Fact]
+        public void Claims_open_the_complaints_of_the_line_filtered_by_a_searched_project_and_a_chosen_date()
+        {
+            using var app = ContactUs();
+            Assert.Contains("== CementComplaintConsultPage ", app.Send("tap Reclamos"));
+            app.Send("tap Seleccionar");
+            var search = app.Send("type Buscar=puente");
+            Assert.DoesNotContain("TORRES DEL PARQUE", search);
+            app.Send("type Buscar=torres");
+            Assert.Contains("OBRA TORRES DEL PARQUE", app.Send("tap TORRES"));
+            app.Send("tap Fecha inicial");
+            app.Send("tap <");
+            Assert.Contains("Fecha inicial *\n  01/", app.Send("tap 1"));
+            Assert.Contains("Reclamo RC-000101", app.Send("tap BUSCAR"));
+        }
+    }
+}
