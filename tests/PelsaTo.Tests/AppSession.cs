@@ -15,7 +15,7 @@ namespace PelsaTo.Tests
     public sealed class AppSession : IDisposable
     {
         /// <summary>The backend stand-in, started once for all tests on a free loopback port.</summary>
-        static readonly Lazy<string> Api = new Lazy<string>(() =>
+        internal static readonly Lazy<string> Api = new Lazy<string>(() =>
         {
             var backend = Backend.Server.Start("http://127.0.0.1:0");
             return backend.Urls.First() + "/";
