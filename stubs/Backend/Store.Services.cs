@@ -414,7 +414,7 @@ namespace Backend
                 if (i.Qty > t.Pending - t.Scheduled) return Refused($"La cantidad a agendar del pedido {o.Number} supera la pendiente ({Num(t.Pending - t.Scheduled)}).");
             }
             booking.Status = "confirmed";
-            booking.Plate = b.S("Plate"); booking.Driver = b.S("Driver"); booking.DriverName = b.S("DriverName"); booking.Items = items;
+            booking.Plate = b.S("Plate"); booking.Trailer = b.S("Trailer"); booking.Driver = b.S("Driver"); booking.DriverName = b.S("DriverName"); booking.Items = items;
             foreach (var g in items.GroupBy(i => i.Order))
             {
                 var o = OrderOf(g.Key);

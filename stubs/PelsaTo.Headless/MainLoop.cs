@@ -11,7 +11,7 @@ namespace PelsaTo.Headless
     {
         readonly object _gate = new object();
         readonly Queue<(SendOrPostCallback Callback, object State)> _queue = new Queue<(SendOrPostCallback, object)>();
-        readonly List<(DateTime Due, TimeSpan Interval, Func<bool> Tick)> _timers = new List<(DateTime, TimeSpan, Func<bool>)>();
+        readonly List<(DateTime Due, TimeSpan Interval, Func<bool> Tick, bool Repeat)> _timers = new List<(DateTime, TimeSpan, Func<bool>, bool)>();
         bool _running;
 
         public Thread Thread { get; private set; }
@@ -44,11 +44,11 @@ namespace PelsaTo.Headless
             }
         }
 
-        public void StartTimer(TimeSpan interval, Func<bool> tick)
+        public void StartTimer(TimeSpan interval, Func<bool> tick, bool repeat = false)
         {
             lock (_gate)
             {
-                _timers.Add((DateTime.UtcNow + interval, interval, tick));
+                _timers.Add((DateTime.UtcNow + interval, interval, tick, repeat));
                 Monitor.PulseAll(_gate);
             }
         }
@@ -78,7 +78,7 @@ namespace PelsaTo.Headless
                             callback = _ =>
                             {
                                 if (timer.Tick())
-                                    StartTimer(timer.Interval, timer.Tick);
+                                    StartTimer(timer.Interval, timer.Tick, true);
                             };
                         }
                         else
@@ -114,12 +114,13 @@ namespace PelsaTo.Headless
         bool Idle(TimeSpan window)
         {
             lock (_gate)
-                return !_running && _queue.Count == 0 && (_timers.Count == 0 || Min() > DateTime.UtcNow + window)
+                return !_running && _queue.Count == 0 && _timers.TrueForAll(t => t.Repeat || t.Due > DateTime.UtcNow + window)
                     && HttpWatch.InFlight == 0 && ThreadPool.PendingWorkItemCount == 0;
         }
 
         /// <summary>
-        /// Blocks the calling (non-loop) thread until the app is idle: no queued work, no timer due soon, no HTTP
+        /// Blocks the calling (non-loop) thread until the app is idle: no queued work, no timer due soon (a timer that
+        /// keeps repeating, like a countdown, runs on in the background), no HTTP
         /// request in flight and no thread-pool work finishing, for a short quiet period; gives up after a while.
         /// </summary>
         public void WaitIdle()

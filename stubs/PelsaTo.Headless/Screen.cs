@@ -266,6 +266,15 @@ namespace PelsaTo.Headless
             return default;
         }
 
+        /// <summary>The check box or switch beside the element: in the nearest layout up its parents that holds one.</summary>
+        static View FindToggle(Element element)
+        {
+            for (var e = element; e != null && !(e is Page) && !(e is Cell); e = e.Parent)
+                if (e.Parent is Layout<View> layout && layout.Children.FirstOrDefault(c => c.IsVisible && c.IsEnabled && (c is CheckBox || c is Switch)) is View toggle)
+                    return toggle;
+            return null;
+        }
+
         /// <summary>The index of the first text equal to the wanted one, else of the first that contains it (ignoring case).</summary>
         static int Find(IEnumerable<string> texts, string wanted)
         {
@@ -332,6 +341,15 @@ namespace PelsaTo.Headless
                     list.NotifyRowTapped(list.TemplatedItems.IndexOf(cell), cell);
                     return null;
                 }
+            switch (FindToggle(item.Element))
+            {
+                case CheckBox box:
+                    box.IsChecked = !box.IsChecked;
+                    return null;
+                case Switch toggle:
+                    toggle.IsToggled = !toggle.IsToggled;
+                    return null;
+            }
             return $"nothing happens on: {wanted}";
         }
 
