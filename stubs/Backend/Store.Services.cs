@@ -170,15 +170,20 @@ namespace Backend
         public object Purse(JsonNode b)
         {
             string client = Parent(b.S("ClientCode"));
-            if (Account(client) == null) throw new Reply(404, "No se encontró información de cartera para el cliente.");
-            var open = InvoicesOf(client).Where(i => !i.Paid).ToList();
-            double Age(int from, int to) => open.Where(i => -i.DueDays >= from && -i.DueDays <= to).Sum(i => i.Value);
+            if (Account(client) == null) return WelronexPurse(client);
             var orders = D.Orders.Where(o => o.SoldTo == client).ToList();
             double Value(Func<Order, Line, double> qty) => orders.Sum(o => o.Lines.Sum(l => Amount(o, l, qty(o, l)).Total));
             double pending = Value((o, l) => Tracking(o, l) is var t ? t.Pending - t.Scheduled : 0);
             double scheduled = Value((o, l) => Tracking(o, l).Scheduled);
             double unbilled = Value((o, l) => o.Created.Month == Today.Month && o.Created.Year == Today.Year && Tracking(o, l) is var t ? t.Delivered + t.Dispatched + t.Loading : 0);
-            double purse = open.Sum(i => i.Value), quota = D.CreditLimits.GetValueOrDefault(client) - purse - pending - scheduled - unbilled;
+            return PurseDto(InvoicesOf(client).Where(i => !i.Paid).Select(i => (i.DueDays, i.Value)).ToList(), pending, scheduled, unbilled, D.CreditLimits.GetValueOrDefault(client));
+        }
+
+        /// <summary>The wallet: unpaid invoices (days to due, value) by age, the orders not billed yet and what is left of the credit limit.</summary>
+        static object PurseDto(List<(int DueDays, double Value)> open, double pending, double scheduled, double unbilled, double limit)
+        {
+            double Age(int from, int to) => open.Where(i => -i.DueDays >= from && -i.DueDays <= to).Sum(i => i.Value);
+            double purse = open.Sum(i => i.Value), quota = limit - purse - pending - scheduled - unbilled;
             return new
             {
                 Age_1_15 = Money(Age(1, 15)), Age_16_30 = Money(Age(16, 30)), Age_31_60 = Money(Age(31, 60)), Age_61_90 = Money(Age(61, 90)),

@@ -26,7 +26,7 @@ namespace Backend
     }
     public class WxTrip { public string Remision, Mixer, Hour, Status, Efficiency = "V"; public double Qty; public DateTime Time; public List<Frame> Frames = new(); }
     public class WxCause { public string Code, Description; }
-    public class WxInvoice { public string Number, Project; public int EmittedDays, DueDays; public double Value; }
+    public class WxInvoice { public string Number, Project; public int EmittedDays, DueDays; public double Value; public bool Paid; }
 
     public partial class Store
     {
@@ -174,6 +174,14 @@ namespace Backend
 
         public string WelronexInvoicePdfUrl(string number, string baseUrl) =>
             D.WelronexInvoices.Any(i => i.Number == number?.Trim()) ? $"{baseUrl}/files/factura/{number.Trim()}.pdf" : throw new Reply(404, $"No se encontró la factura {number}.");
+
+        /// <summary>The wallet of a Welronex client: the unpaid invoices of its projects against its credit limit.</summary>
+        object WelronexPurse(string client)
+        {
+            if (!D.WelronexProjects.Any(p => p.Client == client)) throw new Reply(404, "No se encontró información de cartera para el cliente.");
+            var open = D.WelronexInvoices.Where(i => !i.Paid && Project(i.Project)?.Client == client).Select(i => (i.DueDays, i.Value)).ToList();
+            return PurseDto(open, 0, 0, 0, D.CreditLimits.GetValueOrDefault(client));
+        }
 
         byte[] WelronexInvoicePdf(string number)
         {

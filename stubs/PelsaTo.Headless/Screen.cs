@@ -211,6 +211,15 @@ namespace PelsaTo.Headless
                     for (var i = 0; i < cells.Count; i++)
                         WalkItem(cells[i], indent + 1, items);
                     return;
+                case Xamarin.Forms.GoogleMaps.Map map:
+                    items.Add(new Item { Element = map, Text = "", Display = "map" + (map.VisibleRegion == null ? "" : " " + Geo(map.VisibleRegion.Center)), Indent = indent });
+                    foreach (var pin in map.Pins)
+                        items.Add(new Item { Element = map, Text = "", Display = $"pin {pin.Label} {Geo(pin.Position)}", Indent = indent + 1 });
+                    return;
+                case ItemsView itemsView:
+                    foreach (var view in ItemViews(itemsView))
+                        WalkItem(view, indent + 1, items);
+                    return;
             }
             var listed = element is Layout && BindableLayout.GetItemsSource(element) != null;
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
@@ -219,6 +228,30 @@ namespace PelsaTo.Headless
                 else
                     Walk(child, indent, items);
         }
+
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<object, View>> ItemViewsOf =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+
+        /// <summary>The views of a collection's items, built through its item template once per item as the platform does.</summary>
+        static List<View> ItemViews(ItemsView list)
+        {
+            var built = ItemViewsOf.GetOrCreateValue(list);
+            var views = new List<View>();
+            foreach (var item in list.ItemsSource?.Cast<object>() ?? Enumerable.Empty<object>())
+            {
+                if (!built.TryGetValue(item, out var view) && list.ItemTemplate?.CreateContent(item, list) is View made)
+                {
+                    built[item] = view = made;
+                    view.BindingContext = item;
+                    list.AddLogicalChild(view);
+                }
+                if (view != null)
+                    views.Add(view);
+            }
+            return views;
+        }
+
+        static string Geo(Xamarin.Forms.GoogleMaps.Position p) => FormattableString.Invariant($"({p.Latitude}, {p.Longitude})");
 
         static void WalkItem(Element element, int indent, List<Item> items)
         {
@@ -330,6 +363,11 @@ namespace PelsaTo.Headless
                 if (e is Cell cell && cell.Parent is ListView list)
                 {
                     list.NotifyRowTapped(list.TemplatedItems.IndexOf(cell), cell);
+                    return null;
+                }
+                else if (e.Parent is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
+                {
+                    selectable.SelectedItem = e.BindingContext;
                     return null;
                 }
             return $"nothing happens on: {wanted}";

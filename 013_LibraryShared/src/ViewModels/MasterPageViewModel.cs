@@ -250,6 +250,7 @@ namespace LibraryShared.ViewModels
             // On Home the options block is shown only when ShowDeleteAccount is true, which is
             // only on iOS. Inside a section it is always shown.
             ShowMenuOptions = IsHome ? ShowDeleteAccount : true;
+            ShowInvoiceWelronex = _applicationService.IsRoleEnabledBySectionIdAndApplicationId((int)RolesEnum.Invoices, "85777315-719A-4D46-B69F-D36385E39533");
             GoContactUsCommand = new DelegateCommand<object>(GoContactUsCommandExecute);
             GoShoppingResourceCommand = new DelegateCommand<object>(GoShoppingResourceCommandExecute);
             GoFAQCommand = new DelegateCommand<object>(GoFAQCommandExecute);

@@ -236,6 +236,11 @@ namespace LibraryShared.ViewModels.Pages.InvoicesQuery
                         InvoiceList.Add(invoice);
                 }
             }
+            catch (WsControlledErrorException ex) when (ex.Message == "NoPageExist")
+            {
+                // The service refuses a page past the last one: there is nothing more to load.
+                CanLoadMore = false;
+            }
             catch (Exception ex)
             {
                 await ExceptionHelper.Handle(ex, this);
