@@ -113,14 +113,16 @@ namespace PelsaTo.Headless
 
         bool Idle(TimeSpan window)
         {
+            ThreadPool.GetAvailableThreads(out var available, out _);
+            ThreadPool.GetMaxThreads(out var max, out _);
             lock (_gate)
                 return !_running && _queue.Count == 0 && (_timers.Count == 0 || Min() > DateTime.UtcNow + window)
-                    && HttpWatch.InFlight == 0 && ThreadPool.PendingWorkItemCount == 0;
+                    && HttpWatch.InFlight == 0 && ThreadPool.PendingWorkItemCount == 0 && available == max;
         }
 
         /// <summary>
         /// Blocks the calling (non-loop) thread until the app is idle: no queued work, no timer due soon, no HTTP
-        /// request in flight and no thread-pool work finishing, for a short quiet period; gives up after a while.
+        /// request in flight and no thread-pool work queued, running or finishing, for a short quiet period; gives up after a while.
         /// </summary>
         public void WaitIdle()
         {

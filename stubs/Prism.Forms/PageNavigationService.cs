@@ -212,6 +212,9 @@ namespace Prism.Navigation
 
         async Task<bool> GoBack(INavigationParameters given, bool? useModal, bool animated)
         {
+            // As with the popup plug-in, going back from any page closes the navigation popup on top first.
+            if (PopupNavigation.Instance.PopupStack.LastOrDefault(_popups.Contains) is PopupPage top && top != Page)
+                return await For(top).GoBack(given, useModal, animated);
             var app = Application.Current;
             var parameters = new NavigationParameters(given, NavigationMode.Back);
             if (Page == null || !CanNavigate(Page, parameters))
