@@ -428,7 +428,8 @@ namespace Backend
             {
                 Cebecera = new
                 {
-                    IdCliente = client, ClienteRetira = pickup ? "X" : "",
+                    // "S": the client may pick the order up, at a plant with loading docks.
+                    IdCliente = client, ClienteRetira = plant.Docks.Count > 0 ? "S" : "N",
                     Cantidades = details.GroupBy(d => d.S("UMVenta")).Select(g => new
                     {
                         Um = g.Key, Discharge = (string)null,

@@ -577,7 +577,7 @@ namespace Backend
         public string Score(JsonNode b)
         {
             int quality = b.I("Quality");
-            if (quality < 1 || quality > 5) throw new Reply(422, "Selecciona una calificación.");
+            if (b.P("Quality") == null || quality < 0 || quality > 10) throw new Reply(422, "Selecciona una calificación.");
             var id = string.IsNullOrEmpty(b.S("ResponseId")) ? $"R_{Guid.NewGuid():N}"[..17] : b.S("ResponseId");
             scores[id] = quality;
             return id;

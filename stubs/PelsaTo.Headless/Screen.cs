@@ -206,6 +206,11 @@ namespace PelsaTo.Headless
                 case CheckBox check:
                     items.Add(new Item { Element = check, Text = "", Display = check.IsChecked ? "(x)" : "( )", Indent = indent });
                     return;
+                case Image image when TapOf(image) != null:
+                case ImageButton _:
+                    var name = ResourceName(element is Image img ? img.Source : ((ImageButton)element).Source);
+                    items.Add(new Item { Element = element, Text = name, Display = $"[{name}] *", Indent = indent });
+                    return;
                 case ListView list:
                     var cells = list.TemplatedItems;
                     for (var i = 0; i < cells.Count; i++)
@@ -245,6 +250,21 @@ namespace PelsaTo.Headless
             TextTransform.Lowercase => text?.ToLowerInvariant(),
             _ => text,
         };
+
+        /// <summary>The last segment of an embedded image's resource name ("...Images.Cement.edit-icon.svg" gives
+        /// "edit-icon"), read from the resource name the source's stream reader holds; else the file name.</summary>
+        static string ResourceName(ImageSource source)
+        {
+            var name = source is FileImageSource file ? file.File : null;
+            for (object target = (source as StreamImageSource)?.Stream?.Target; name == null && target != null;)
+            {
+                var fields = target.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                name = fields.Select(f => f.GetValue(target)).OfType<string>().FirstOrDefault();
+                target = fields.Select(f => f.GetValue(target)).OfType<Delegate>().FirstOrDefault()?.Target;
+            }
+            var parts = (name ?? "image").Split('.');
+            return parts.Length > 1 ? parts[parts.Length - 2] : parts[0];
+        }
 
         static TapGestureRecognizer TapOf(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
 

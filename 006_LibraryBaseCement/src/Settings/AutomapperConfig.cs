@@ -457,7 +457,7 @@ namespace LibraryBase.Cement.Settings
                     .ForMember(dest => dest.ProductName, src => src.MapFrom(m => m.Product.nombre))
                     .ForMember(dest => dest.CementType, src => src.MapFrom(m => m.ProductType))
                     .ForMember(dest => dest.Presentation, src => src.MapFrom(m => m.Presentation.descripcion))
-                    .ForMember(dest => dest.DeliveryDate, src => src.MapFrom(m => Common.Base.Helper.DateHelper.ConvertFromUnixMilliSecondsTimestamp(m.DeliveryDate.DeliveryDate)))
+                    .ForMember(dest => dest.DeliveryDate, src => src.MapFrom(m => new DateTime(m.DeliveryDate.DeliveryDate)))
                     .ReverseMap();
 
                 CreateMap<Domain.Response.GetOrderDetailResponseModel, LibraryShared.Cement.ViewModels.Pages.Scheduling.OrderInfoViewModel>().ReverseMap();

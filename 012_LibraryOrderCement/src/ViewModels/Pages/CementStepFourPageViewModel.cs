@@ -109,6 +109,12 @@ namespace LibraryOrder.Cement.ViewModels.Pages
 
                 ChangeDateToProduct();
             }
+
+            // CONFIRMAR in the minimum-order popup hands its service back: the adjusted order goes on as CONTINUAR does.
+            if (parameters.ContainsKey("MinOrderService"))
+            {
+                NextStepButtonEvent();
+            }
         }
 
         private void ChangeDateToProduct()

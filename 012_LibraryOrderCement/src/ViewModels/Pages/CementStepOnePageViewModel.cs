@@ -150,6 +150,9 @@ namespace LibraryOrder.Cement.ViewModels.Pages
             {
                 ProjectSelected = "Seleccionar";
                 AddressSelected_Title = "Seleccionar";
+                AccountSelected = null;
+                AddressSelected = null;
+                NextPageEnabled = false;
                 if (Device.RuntimePlatform == Device.iOS && GlobalConfig.IsCustomTabActive)
                 {
                     await NavigationService.NavigateAsync("CementEndOrderPage", parameters);

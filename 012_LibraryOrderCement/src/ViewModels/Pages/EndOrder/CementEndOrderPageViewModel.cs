@@ -270,8 +270,8 @@ namespace LibraryOrder.Cement.ViewModels.Pages.EndOrder
                 ThanksMessage = boldText;
 
                 // Delivery orders are confirmed by email and have no pickup to schedule, so the
-                // schedule option is hidden; every other type keeps it and shows the phone lines
-                // for arranging a pickup.
+                // schedule option is hidden; a pickup shows the phone lines for arranging it and
+                // the schedule option when the service says the order can be scheduled.
                 if (_orderCoordinator.DeliveryType.Code == DeliveryTypeEnum.ENTREGA.Code)
                 {
                     SendAcclaration = "Enviaremos una notificación de confirmación del pedido a tu correo electrónico.";
@@ -280,6 +280,7 @@ namespace LibraryOrder.Cement.ViewModels.Pages.EndOrder
                 else
                 {
                     SendAcclaration = "Comunícate a nuestra línea telefónica 01 8000 000 000 o marca 300 000 00 00 para programar el retiro de tu pedido.";
+                    ScheduleVisibility = OrderNumber.ShowAgendaButton;
                 }
             }
         }

@@ -367,15 +367,21 @@ namespace LibraryOrder.Cement.ViewModels.Pages.StepFive
             _evenAgregator.GetEvent<ConsultOrderByNumberEvent>().Publish(orderNumber);
         }
         /// <summary>
-        /// Async void with no catch: a failure here is not handled by the submit handler, because
-        /// that handler has already returned.
+        /// Async void: the submit handler has already returned, so a failure is handled here.
         /// </summary>
         private async void InsertOrderDuplicate()
         {
             using (LoadingComponent.Show())
             {
-                var response = await InsertOrder(true);
-                GoToOrderComplete(response);
+                try
+                {
+                    var response = await InsertOrder(true);
+                    GoToOrderComplete(response);
+                }
+                catch (Exception e)
+                {
+                    await ExceptionHelper.Handle(e, this);
+                }
             }
         }
         /// <summary>

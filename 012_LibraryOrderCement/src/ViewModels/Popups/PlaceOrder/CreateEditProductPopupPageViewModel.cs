@@ -651,21 +651,14 @@ namespace LibraryOrder.Cement.ViewModels.Popups.PlaceOrder
         }
 
         /// <summary>
-        /// An edit deletes every row at the edited line's position from both the coordinator and
-        /// the order service, then saves the line again as new. The deletion happens even if the
-        /// customer later cancels a rounding dialog.
+        /// An edit saves the line again as new; ValidAndAddProduct deletes every row at the edited
+        /// line's position once the customer has accepted any rounding.
         /// </summary>
         private void SaveEditProductEvent()
         {
             var oldProducts = this._orderCoordinator.Products
                 .Where(x => x.Position == this._productBuilderToEdit.GetPosition())
                 .ToList();
-
-            foreach (var productModel in oldProducts)
-            {
-                this._orderCoordinator.RemoveProduct(productModel);
-                this._orderService.DeleteOrderProduct(productModel.Id);
-            }
 
             // SaveProductEvent is async void, so the analytics below run before the save and
             // navigation have finished.
@@ -813,6 +806,15 @@ namespace LibraryOrder.Cement.ViewModels.Popups.PlaceOrder
                             }
                         }
                     }
+                }
+            }
+
+            if (this.IsEditing)
+            {
+                foreach (var productModel in this._orderCoordinator.Products.Where(x => x.Position == this._productBuilderToEdit.GetPosition()).ToList())
+                {
+                    this._orderCoordinator.RemoveProduct(productModel);
+                    this._orderService.DeleteOrderProduct(productModel.Id);
                 }
             }
 
