@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using FFImageLoading.Svg.Forms;
 using Prism;
 using Prism.Ioc;
 using Prism.Navigation;
@@ -209,10 +210,30 @@ namespace PelsaTo.Headless
                 case CheckBox check:
                     items.Add(new Item { Element = check, Text = "", Display = check.IsChecked ? "(x)" : "( )", Indent = indent });
                     return;
+                case ImageButton icon when ImageId(icon.Source) is string id:
+                    items.Add(new Item { Element = icon, Text = id, Display = $"[{id}] *", Indent = indent });
+                    return;
+                case Image image when TapOf(image) != null && ImageId(image.Source) is string id:
+                    items.Add(new Item { Element = image, Text = id, Display = $"[{id}] *", Indent = indent });
+                    return;
                 case ListView list:
                     var cells = list.TemplatedItems;
+                    var parts = (IListViewController)list;
+                    if (parts.HeaderElement != null)
+                        Walk(parts.HeaderElement, indent, items);
                     for (var i = 0; i < cells.Count; i++)
                         WalkItem(cells[i], indent + 1, items);
+                    if (parts.FooterElement != null)
+                        Walk(parts.FooterElement, indent, items);
+                    return;
+                case Xamarin.Forms.GoogleMaps.Map map:
+                    items.Add(new Item { Element = map, Text = "", Display = "map" + (map.VisibleRegion == null ? "" : " " + Geo(map.VisibleRegion.Center)), Indent = indent });
+                    foreach (var pin in map.Pins)
+                        items.Add(new Item { Element = map, Text = "", Display = $"pin {pin.Label} {Geo(pin.Position)}", Indent = indent + 1 });
+                    return;
+                case ItemsView itemsView:
+                    foreach (var view in ItemViews(itemsView))
+                        WalkItem(view, indent + 1, items);
                     return;
             }
             var listed = element is Layout && BindableLayout.GetItemsSource(element) != null;
@@ -222,6 +243,30 @@ namespace PelsaTo.Headless
                 else
                     Walk(child, indent, items);
         }
+
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<object, View>> ItemViewsOf =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+
+        /// <summary>The views of a collection's items, built through its item template once per item as the platform does.</summary>
+        static List<View> ItemViews(ItemsView list)
+        {
+            var built = ItemViewsOf.GetOrCreateValue(list);
+            var views = new List<View>();
+            foreach (var item in list.ItemsSource?.Cast<object>() ?? Enumerable.Empty<object>())
+            {
+                if (!built.TryGetValue(item, out var view) && list.ItemTemplate?.CreateContent(item, list) is View made)
+                {
+                    built[item] = view = made;
+                    view.BindingContext = item;
+                    list.AddLogicalChild(view);
+                }
+                if (view != null)
+                    views.Add(view);
+            }
+            return views;
+        }
+
+        static string Geo(Xamarin.Forms.GoogleMaps.Position p) => FormattableString.Invariant($"({p.Latitude}, {p.Longitude})");
 
         static void WalkItem(Element element, int indent, List<Item> items)
         {
@@ -249,6 +294,16 @@ namespace PelsaTo.Headless
             _ => text,
         };
 
+        /// <summary>The name an icon is shown by: its embedded resource's last segment, or its file name.</summary>
+        static string ImageId(ImageSource source)
+        {
+            var name = source is SvgImageSource svg ? svg.Resource : (source as FileImageSource)?.File;
+            if (string.IsNullOrEmpty(name))
+                return null;
+            name = name.Substring(0, name.LastIndexOf('.') > 0 ? name.LastIndexOf('.') : name.Length);
+            return name.Substring(name.LastIndexOf('.') + 1);
+        }
+
         static TapGestureRecognizer TapOf(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
 
         /// <summary>
@@ -267,6 +322,15 @@ namespace PelsaTo.Headless
                             return (sibling, near);
             }
             return default;
+        }
+
+        /// <summary>The check box or switch beside the element: in the nearest layout up its parents that holds one.</summary>
+        static View FindToggle(Element element)
+        {
+            for (var e = element; e != null && !(e is Page) && !(e is Cell); e = e.Parent)
+                if (e.Parent is Layout<View> layout && layout.Children.FirstOrDefault(c => c.IsVisible && c.IsEnabled && (c is CheckBox || c is Switch)) is View toggle)
+                    return toggle;
+            return null;
         }
 
         /// <summary>The index of the first text equal to the wanted one, else of the first that contains it (ignoring case).</summary>
@@ -324,6 +388,11 @@ namespace PelsaTo.Headless
                 b2.SendClicked();
                 return null;
             }
+            if (item.Element is ImageButton icon)
+            {
+                icon.SendClicked();
+                return null;
+            }
             var (view, tap) = FindTap(item.Element);
             if (tap != null)
             {
@@ -336,6 +405,20 @@ namespace PelsaTo.Headless
                     list.NotifyRowTapped(list.TemplatedItems.IndexOf(cell), cell);
                     return null;
                 }
+                else if (e.Parent is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
+                {
+                    selectable.SelectedItem = e.BindingContext;
+                    return null;
+                }
+            switch (FindToggle(item.Element))
+            {
+                case CheckBox box:
+                    box.IsChecked = !box.IsChecked;
+                    return null;
+                case Switch toggle:
+                    toggle.IsToggled = !toggle.IsToggled;
+                    return null;
+            }
             return $"nothing happens on: {wanted}";
         }
 
