@@ -14,11 +14,14 @@ namespace FFImageLoading.Svg.Forms
 
     public class SvgImageSource : StreamImageSource
     {
+        /// <summary>The embedded resource's name, for the host's screen to name the image by.</summary>
+        public string Resource { get; private set; }
+
         /// <summary>Source over the embedded resource <paramref name="resource"/> of <paramref name="assembly"/>;
         /// a resource that is not there gives an empty source (nothing is drawn).</summary>
         public static new SvgImageSource FromResource(string resource, Assembly assembly)
         {
-            var source = new SvgImageSource();
+            var source = new SvgImageSource { Resource = resource };
             if (assembly.GetManifestResourceInfo(resource) != null)
                 source.Stream = _ => Task.FromResult<Stream>(assembly.GetManifestResourceStream(resource));
             return source;

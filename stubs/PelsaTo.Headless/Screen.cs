@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using FFImageLoading.Svg.Forms;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -206,15 +207,21 @@ namespace PelsaTo.Headless
                 case CheckBox check:
                     items.Add(new Item { Element = check, Text = "", Display = check.IsChecked ? "(x)" : "( )", Indent = indent });
                     return;
-                case Image image when TapOf(image) != null:
-                case ImageButton _:
-                    var name = ResourceName(element is Image img ? img.Source : ((ImageButton)element).Source);
-                    items.Add(new Item { Element = element, Text = name, Display = $"[{name}] *", Indent = indent });
+                case ImageButton icon when ImageId(icon.Source) is string id:
+                    items.Add(new Item { Element = icon, Text = id, Display = $"[{id}] *", Indent = indent });
+                    return;
+                case Image image when TapOf(image) != null && ImageId(image.Source) is string id:
+                    items.Add(new Item { Element = image, Text = id, Display = $"[{id}] *", Indent = indent });
                     return;
                 case ListView list:
                     var cells = list.TemplatedItems;
+                    var parts = (IListViewController)list;
+                    if (parts.HeaderElement != null)
+                        Walk(parts.HeaderElement, indent, items);
                     for (var i = 0; i < cells.Count; i++)
                         WalkItem(cells[i], indent + 1, items);
+                    if (parts.FooterElement != null)
+                        Walk(parts.FooterElement, indent, items);
                     return;
             }
             var listed = element is Layout && BindableLayout.GetItemsSource(element) != null;
@@ -251,19 +258,14 @@ namespace PelsaTo.Headless
             _ => text,
         };
 
-        /// <summary>The last segment of an embedded image's resource name ("...Images.Cement.edit-icon.svg" gives
-        /// "edit-icon"), read from the resource name the source's stream reader holds; else the file name.</summary>
-        static string ResourceName(ImageSource source)
+        /// <summary>The name an icon is shown by: its embedded resource's last segment, or its file name.</summary>
+        static string ImageId(ImageSource source)
         {
-            var name = source is FileImageSource file ? file.File : null;
-            for (object target = (source as StreamImageSource)?.Stream?.Target; name == null && target != null;)
-            {
-                var fields = target.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-                name = fields.Select(f => f.GetValue(target)).OfType<string>().FirstOrDefault();
-                target = fields.Select(f => f.GetValue(target)).OfType<Delegate>().FirstOrDefault()?.Target;
-            }
-            var parts = (name ?? "image").Split('.');
-            return parts.Length > 1 ? parts[parts.Length - 2] : parts[0];
+            var name = source is SvgImageSource svg ? svg.Resource : (source as FileImageSource)?.File;
+            if (string.IsNullOrEmpty(name))
+                return null;
+            name = name.Substring(0, name.LastIndexOf('.') > 0 ? name.LastIndexOf('.') : name.Length);
+            return name.Substring(name.LastIndexOf('.') + 1);
         }
 
         static TapGestureRecognizer TapOf(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
@@ -338,6 +340,11 @@ namespace PelsaTo.Headless
             if (item.Element is Button b2)
             {
                 b2.SendClicked();
+                return null;
+            }
+            if (item.Element is ImageButton icon)
+            {
+                icon.SendClicked();
                 return null;
             }
             var (view, tap) = FindTap(item.Element);

@@ -277,8 +277,7 @@ namespace Domain.Cemento.Coordinator
         /// <summary>
         /// With no default, every credit type is offered. Otherwise the list is the default, with
         /// "ANT" ahead of it when the default is ANT or C00 or the client type is not the
-        /// payment-condition type. A default of ANT is then listed twice, and a missing ANT entry
-        /// adds null.
+        /// payment-condition type; a default of ANT is listed once. A missing ANT entry adds null.
         /// </summary>
         public List<CreditType> GetDefaultCreditList(List<CreditType> creditTypes)
         {
@@ -289,7 +288,8 @@ namespace Domain.Cemento.Coordinator
             var clientTypeDescription = Account.ClientTypeDescription?.Trim() ?? string.Empty;
             if(defaultQq != null && (defaultQq.Code == "ANT" || defaultQq.Code == "C00") || !clientTypeDescription.Equals(CementoConstants.PaymentCondition, StringComparison.OrdinalIgnoreCase))
                 response.Add(creditTypes.FirstOrDefault(c => c.Code == "ANT"));
-            response.Add(defaultQq);
+            if (!response.Contains(defaultQq))
+                response.Add(defaultQq);
             return response;
         }
 
