@@ -6,6 +6,9 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using FFImageLoading.Svg.Forms;
+using Prism;
+using Prism.Ioc;
+using Prism.Navigation;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -223,6 +226,15 @@ namespace PelsaTo.Headless
                     if (parts.FooterElement != null)
                         Walk(parts.FooterElement, indent, items);
                     return;
+                case Xamarin.Forms.GoogleMaps.Map map:
+                    items.Add(new Item { Element = map, Text = "", Display = "map" + (map.VisibleRegion == null ? "" : " " + Geo(map.VisibleRegion.Center)), Indent = indent });
+                    foreach (var pin in map.Pins)
+                        items.Add(new Item { Element = map, Text = "", Display = $"pin {pin.Label} {Geo(pin.Position)}", Indent = indent + 1 });
+                    return;
+                case ItemsView itemsView:
+                    foreach (var view in ItemViews(itemsView))
+                        WalkItem(view, indent + 1, items);
+                    return;
             }
             var listed = element is Layout && BindableLayout.GetItemsSource(element) != null;
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
@@ -231,6 +243,30 @@ namespace PelsaTo.Headless
                 else
                     Walk(child, indent, items);
         }
+
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<object, View>> ItemViewsOf =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+
+        /// <summary>The views of a collection's items, built through its item template once per item as the platform does.</summary>
+        static List<View> ItemViews(ItemsView list)
+        {
+            var built = ItemViewsOf.GetOrCreateValue(list);
+            var views = new List<View>();
+            foreach (var item in list.ItemsSource?.Cast<object>() ?? Enumerable.Empty<object>())
+            {
+                if (!built.TryGetValue(item, out var view) && list.ItemTemplate?.CreateContent(item, list) is View made)
+                {
+                    built[item] = view = made;
+                    view.BindingContext = item;
+                    list.AddLogicalChild(view);
+                }
+                if (view != null)
+                    views.Add(view);
+            }
+            return views;
+        }
+
+        static string Geo(Xamarin.Forms.GoogleMaps.Position p) => FormattableString.Invariant($"({p.Latitude}, {p.Longitude})");
 
         static void WalkItem(Element element, int indent, List<Item> items)
         {
@@ -288,6 +324,15 @@ namespace PelsaTo.Headless
             return default;
         }
 
+        /// <summary>The check box or switch beside the element: in the nearest layout up its parents that holds one.</summary>
+        static View FindToggle(Element element)
+        {
+            for (var e = element; e != null && !(e is Page) && !(e is Cell); e = e.Parent)
+                if (e.Parent is Layout<View> layout && layout.Children.FirstOrDefault(c => c.IsVisible && c.IsEnabled && (c is CheckBox || c is Switch)) is View toggle)
+                    return toggle;
+            return null;
+        }
+
         /// <summary>The index of the first text equal to the wanted one, else of the first that contains it (ignoring case).</summary>
         static int Find(IEnumerable<string> texts, string wanted)
         {
@@ -314,6 +359,7 @@ namespace PelsaTo.Headless
                 "tab" => Tab(argument),
                 "menu" => Menu(),
                 "back" => Back(),
+                "go" => Go(argument),
                 _ => $"unknown command: {command}",
             };
             if (error != null)
@@ -359,6 +405,20 @@ namespace PelsaTo.Headless
                     list.NotifyRowTapped(list.TemplatedItems.IndexOf(cell), cell);
                     return null;
                 }
+                else if (e.Parent is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
+                {
+                    selectable.SelectedItem = e.BindingContext;
+                    return null;
+                }
+            switch (FindToggle(item.Element))
+            {
+                case CheckBox box:
+                    box.IsChecked = !box.IsChecked;
+                    return null;
+                case Switch toggle:
+                    toggle.IsToggled = !toggle.IsToggled;
+                    return null;
+            }
             return $"nothing happens on: {wanted}";
         }
 
@@ -425,6 +485,13 @@ namespace PelsaTo.Headless
             if (flyout == null)
                 return "no menu here";
             flyout.IsPresented = true;
+            return null;
+        }
+
+        /// <summary>Navigates to a route as the app's own code does (for a page the menu hides on this platform).</summary>
+        static string Go(string uri)
+        {
+            PrismApplicationBase.Current.Container.Resolve<INavigationService>().NavigateAsync(uri);
             return null;
         }
 

@@ -288,8 +288,7 @@ namespace Domain.Cemento.Coordinator
             var clientTypeDescription = Account.ClientTypeDescription?.Trim() ?? string.Empty;
             if(defaultQq != null && (defaultQq.Code == "ANT" || defaultQq.Code == "C00") || !clientTypeDescription.Equals(CementoConstants.PaymentCondition, StringComparison.OrdinalIgnoreCase))
                 response.Add(creditTypes.FirstOrDefault(c => c.Code == "ANT"));
-            if (!response.Contains(defaultQq))
-                response.Add(defaultQq);
+            if (!response.Contains(defaultQq)) response.Add(defaultQq);
             return response;
         }
 
