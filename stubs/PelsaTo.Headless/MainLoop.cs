@@ -115,7 +115,15 @@ namespace PelsaTo.Headless
         {
             lock (_gate)
                 return !_running && _queue.Count == 0 && (_timers.Count == 0 || Min() > DateTime.UtcNow + window)
-                    && HttpWatch.InFlight == 0 && ThreadPool.PendingWorkItemCount == 0;
+                    && HttpWatch.InFlight == 0 && ThreadPool.PendingWorkItemCount == 0 && BusyWorkers() == 0;
+        }
+
+        /// <summary>Thread-pool threads running work now (an awaited continuation off the loop, a Task.Run).</summary>
+        static int BusyWorkers()
+        {
+            ThreadPool.GetMaxThreads(out var max, out _);
+            ThreadPool.GetAvailableThreads(out var available, out _);
+            return max - available;
         }
 
         /// <summary>
