@@ -76,7 +76,10 @@ namespace PelsaTo.Tests
             await accounts.SyncAccounts();
 
             Assert.Equal("TORRES DEL PARQUE - PORTERIA NORTE", accounts.GetAccountByCode(" 1000011 ").Name);
-            Assert.Equal(new[] { "1000001", "1000012", "1000011" }, accounts.GetAccountsChilds(string.Empty, "1000001").Select(a => a.Client));
+            // Other tests may add addresses to the projects: the seeded ones come in name order, none of another project.
+            var children = accounts.GetAccountsChilds(string.Empty, "1000001").Select(a => a.Client).ToList();
+            Assert.Equal(new[] { "1000001", "1000012", "1000011" }, children.Where(c => c.StartsWith("10000")));
+            Assert.DoesNotContain("1000002", children);
             Assert.Equal(new[] { "1000001", "1000002" }, accounts.GetAllAccounts().Select(a => a.Client));
             Assert.False(accounts.IsMassive());
             var stored = _layers.Get<IAccountRepository>();
