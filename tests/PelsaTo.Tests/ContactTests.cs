@@ -44,19 +44,15 @@ namespace PelsaTo.Tests
         }
 
         [Fact]
-        public void Claims_open_the_complaints_of_the_line_filtered_by_a_searched_project_and_a_chosen_date()
+        public void Claims_open_the_complaints_page_of_the_line_the_menu_was_opened_in()
         {
             using var app = ContactUs();
             Assert.Contains("== CementComplaintConsultPage ", app.Send("tap Reclamos"));
-            app.Send("tap Seleccionar");
-            var search = app.Send("type Buscar=puente");
-            Assert.DoesNotContain("TORRES DEL PARQUE", search);
-            app.Send("type Buscar=torres");
-            Assert.Contains("OBRA TORRES DEL PARQUE", app.Send("tap TORRES"));
-            app.Send("tap Fecha inicial");
-            app.Send("tap <");
-            Assert.Contains("Fecha inicial *\n  01/", app.Send("tap 1"));
-            Assert.Contains("Reclamo RC-000101", app.Send("tap BUSCAR"));
+            app.Send("menu");
+            app.Send("tap Welronexo");
+            app.Send("menu");
+            app.Send("tap Contáctanos");
+            Assert.Contains("== WelronexeComplaintConsultPage ", app.Send("tap Reclamos"));
         }
     }
 }

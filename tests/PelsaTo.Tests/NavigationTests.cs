@@ -17,6 +17,9 @@ namespace PelsaTo.Tests
             Assert.Contains("== SelectAccountPopupPage ", app.Send("tap Selecciona un proyecto"));
             Assert.Contains("== WelronexeConsultHomePage ", app.Send("back"));
             app.Send("tap Selecciona un proyecto");
+            var found = app.Send("type Buscar=siberia");
+            Assert.Contains("- BODEGAS SIBERIA", found);
+            Assert.DoesNotContain("TORRES DEL PARQUE", found);
             var chosen = app.Send("tap BODEGAS SIBERIA");
             Assert.Contains("== WelronexeConsultHomePage ", chosen);
             Assert.Contains("BODEGAS SIBERIA", chosen);
