@@ -66,6 +66,7 @@ namespace Backend
             try { lock (store) result = handler(body, ctx); }
             catch (Reply r) when (r.Http) { ctx.Response.StatusCode = r.Code; await ctx.Response.WriteAsync(r.Message); return; }
             catch (Reply r) { result = new { Header = Header(r.Code, r.Message) }; } // no Data: a value-type Data (bool) would not read null
+            if (Environment.GetEnvironmentVariable("W2TRACE") != null) Console.Error.WriteLine($"{ctx.Request.Path}{ctx.Request.QueryString} <= {text}\n => {JsonSerializer.Serialize(result, JsonOptions)}");
             if (result is IResult file) await file.ExecuteAsync(ctx);
             else await ctx.Response.WriteAsJsonAsync(result, JsonOptions);
         }

@@ -85,8 +85,9 @@ namespace Backend
                 if (!string.IsNullOrEmpty(address)) q = q.Where(o => o.ShipTo == address || o.SoldTo == address);
                 if (from != null) q = q.Where(o => o.Created.Date >= from.Value.Date);
                 if (to != null) q = q.Where(o => o.Created.Date <= to.Value.Date);
+                // Orders picked up ("RETIRA") have no delivery day: they are found by number or month only.
                 if (deliveryFrom != null || deliveryTo != null)
-                    q = q.Where(o => o.Lines.Any(l => l.Delivery >= (deliveryFrom ?? DateTime.MinValue).Date && l.Delivery <= (deliveryTo ?? DateTime.MaxValue).Date));
+                    q = q.Where(o => !o.Pickup && o.Lines.Any(l => l.Delivery >= (deliveryFrom ?? DateTime.MinValue).Date && l.Delivery <= (deliveryTo ?? DateTime.MaxValue).Date));
             }
             return q.OrderByDescending(o => o.Created).ThenByDescending(o => o.Number)
                 .Select(o => new { OrderNumber = o.Number, DateCreation = Iso(o.Created), ValueTotal = o.Lines.Sum(l => Amount(o, l).Total), Status = Status(o) }).ToList();

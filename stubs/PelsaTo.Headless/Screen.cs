@@ -213,6 +213,10 @@ namespace PelsaTo.Headless
                 case Image image when TapOf(image) != null && ImageId(image.Source) is string id:
                     items.Add(new Item { Element = image, Text = id, Display = $"[{id}] *", Indent = indent });
                     return;
+                case Xamarin.Forms.GoogleMaps.Map map:
+                    foreach (var pin in map.Pins)
+                        items.Add(new Item { Element = map, Text = pin.Label ?? "", Display = string.Format(CultureInfo.InvariantCulture, "(pin) {0} at {1}, {2}", pin.Label, pin.Position.Latitude, pin.Position.Longitude), Indent = indent });
+                    return;
                 case ListView list:
                     var cells = list.TemplatedItems;
                     var parts = (IListViewController)list;
@@ -271,8 +275,8 @@ namespace PelsaTo.Headless
         static TapGestureRecognizer TapOf(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
 
         /// <summary>
-        /// The tap a touch on the element reaches: its own, else a text-less sibling's (an icon beside the text), else
-        /// the nearest one up its parents, stopping at the page or at a list cell.
+        /// The tap a touch on the element reaches: its own, else a text-less sibling's (an icon beside the text, or an
+        /// empty frame laid over it), else the nearest one up its parents, stopping at the page or at a list cell.
         /// </summary>
         static (View View, TapGestureRecognizer Tap) FindTap(Element element)
         {
@@ -282,11 +286,17 @@ namespace PelsaTo.Headless
                     return (view, tap);
                 if (e == element && e.Parent is Layout<View> layout)
                     foreach (var sibling in layout.Children)
-                        if (sibling != e && sibling.IsVisible && !(sibling is Layout || sibling is Label || sibling is Button) && TapOf(sibling) is TapGestureRecognizer near)
+                        if (sibling != e && sibling.IsVisible && (sibling is Layout ? Over(sibling, e) : !(sibling is Label || sibling is Button)) && TapOf(sibling) is TapGestureRecognizer near)
                             return (sibling, near);
             }
             return default;
         }
+
+        /// <summary>An empty layout (a transparent frame) laid over the element's cell of a grid.</summary>
+        static bool Over(View overlay, Element element) =>
+            element.Parent is Grid && element is View view && !((IElementController)overlay).LogicalChildren.Any()
+            && Grid.GetRow(overlay) <= Grid.GetRow(view) && Grid.GetRow(view) < Grid.GetRow(overlay) + Grid.GetRowSpan(overlay)
+            && Grid.GetColumn(overlay) <= Grid.GetColumn(view) && Grid.GetColumn(view) < Grid.GetColumn(overlay) + Grid.GetColumnSpan(overlay);
 
         /// <summary>The index of the first text equal to the wanted one, else of the first that contains it (ignoring case).</summary>
         static int Find(IEnumerable<string> texts, string wanted)

@@ -463,6 +463,12 @@ namespace Domain.Services.AddressAutoManagement
         /// </summary>
         public void ExecuteConfirmAddress()
         {
+            // No accepted address yet (none typed, or the last one was rejected).
+            if (_responseAddress == null)
+            {
+                ShowMesage?.Invoke(Messages.AddressNotValidMsg);
+                return;
+            }
             ShowMesageAction($"¿Está seguro que desea crear la dirección? \n{_responseAddress.TranslatedAddress} {AddressBuilder.CitySelected} {AddressBuilder.DepartmentSelected}", CreateAddress);
         }
 
