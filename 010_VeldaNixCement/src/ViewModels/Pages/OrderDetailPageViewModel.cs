@@ -872,10 +872,11 @@ namespace VeldaNix.Cement.ViewModels.Pages
                     {
                         await _modifyOrderService.CancelLineOrder(model);
 
-                        // The current detail is re-read from the service after the cancel, so the
-                        // cancelled line is matched by reference against that list.
+                        // The current detail is re-read from the service after the cancel (a reload
+                        // after an earlier cancel holds new objects), so the cancelled line is
+                        // matched by its position.
                         OrderDetail = _modifyOrderService.GetCurrentOrderDetail();
-                        var validateOrder = OrderDetail?.Details.Where(m => m == model).FirstOrDefault();
+                        var validateOrder = OrderDetail?.Details.Where(m => m.NumPosition == model.NumPosition).FirstOrDefault();
                         if (validateOrder != null)
                         {
                             ((Domain.Response.OrderDetailModel)validateOrder).CancelConfirmed = true;
