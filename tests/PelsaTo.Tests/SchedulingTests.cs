@@ -67,7 +67,7 @@ namespace PelsaTo.Tests
         }
 
         [Fact]
-        public void Missing_vehicle_quantities_driver_date_or_hour_are_told()
+        public void Quantities_are_capped_to_the_vehicle_and_missing_data_is_told()
         {
             using var app = new AppSession();
             app.SignIn();
@@ -75,7 +75,10 @@ namespace PelsaTo.Tests
             Assert.Contains("El campo vehiculo es requerido", app.Send("tap VERIFICAR DISPONIBILIDAD"));
             app.Run("tap Aceptar", "tap Vehículo", "tap TKR482");
             Assert.Contains("menores o iguales a 17 Toneladas", app.Send("tap VERIFICAR DISPONIBILIDAD"));
-            app.Run("tap Aceptar", "type Cantidad producto 2 pedido 4500010005=20");
+            app.Send("tap Aceptar");
+            // 400 bags of 50 kg do not fit in 17000 kg: the quantity is cut to 340.
+            Assert.Contains("normalizada según el multiplo de (340)", app.Send("type Cantidad producto 1 pedido 4500010005=400"));
+            Assert.Contains("Peso total: 17000 kg", app.Send("tap OK"));
             Assert.Contains("El campo conductor es requerido", app.Send("tap VERIFICAR DISPONIBILIDAD"));
             app.Run("tap Aceptar", "tap Conductor", "tap Hernán Díaz");
 
