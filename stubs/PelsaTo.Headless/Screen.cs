@@ -216,10 +216,6 @@ namespace PelsaTo.Headless
                 case Image image when TapOf(image) != null && ImageId(image.Source) is string id:
                     items.Add(new Item { Element = image, Text = id, Display = $"[{id}] *", Indent = indent });
                     return;
-                case Xamarin.Forms.GoogleMaps.Map map:
-                    foreach (var pin in map.Pins)
-                        items.Add(new Item { Element = map, Text = pin.Label ?? "", Display = string.Format(CultureInfo.InvariantCulture, "(pin) {0} at {1}, {2}", pin.Label, pin.Position.Latitude, pin.Position.Longitude), Indent = indent });
-                    return;
                 case ListView list:
                     var cells = list.TemplatedItems;
                     var parts = (IListViewController)list;

@@ -239,7 +239,7 @@ namespace PelsaTo.Tests
             Assert.Matches(@"\[open\] \S+Remision_RM-80020\.pdf", app.Send("tap DESCARGAR REMISIÓN"));
             var map = app.Send("tap VER UBICACIÓN");
             Assert.Contains("== DispatchTrackingPage", map);
-            Assert.Contains("(pin) TKR482 at 4.665, -74.09", map);
+            Assert.Contains("pin TKR482 (4.665, -74.09)", map);
         }
     }
 }
