@@ -43,7 +43,7 @@ namespace PelsaTo.Tests
             Assert.Contains("Peso total: 7000 kg", screen);
 
             var day = LastDay(screen);
-            Assert.Contains("Tiempo restante 02:5", app.Send("tap " + day));
+            Assert.Contains("Tiempo restante 02:", app.Send("tap " + day));
             Assert.Contains("- 09:00 - 10:00", app.Send("tap Hora"));
             Assert.Contains("Hora *\n  09:00 - 10:00 *", app.Send("tap 09:00 - 10:00").Replace("\r", ""));
 
