@@ -4,18 +4,15 @@ using Xunit;
 
 namespace PelsaTo.Tests
 {
-    /// <summary>
-    /// My queries of Cement on project 1000001 (only reads). The side menu's "Mis consultas de cemento" selects a tab
-    /// the Cement container does not have, so the page is reached with the host's "go" on the route the menu names.
-    /// </summary>
+    /// <summary>My queries of Cement (side menu, Mis consultas de cemento) on project 1000001; only reads.</summary>
     public class MyQueriesTests
     {
         static AppSession OpenMyQueries()
         {
             var app = new AppSession();
             app.SignIn();
-            app.Run("tap Cemento", "tap ACEPTAR");
-            Assert.Contains("== CementMyQueriesPage", app.Send("go CementMyQueriesPage"));
+            app.Run("tap Cemento", "tap ACEPTAR", "menu");
+            Assert.Contains("== CementMyQueriesPage", app.Send("tap Mis consultas de cemento"));
             return app;
         }
 
