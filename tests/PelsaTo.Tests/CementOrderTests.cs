@@ -346,7 +346,8 @@ namespace PelsaTo.Tests
                 Assert.Matches(@"^45\d{8}$", Number(end));
                 Assert.Contains("$ 4.795.700", end);
 
-                var rated = Run(app, "tap 9", "type Comentarios=Todo bien", "tap ENVIAR");
+                Assert.DoesNotContain("[error]", app.Send("tap 9"));
+                var rated = Run(app, "type Comentarios=Todo bien", "tap ENVIAR");
                 Assert.StartsWith("== CementEndOrderPage", rated);
                 Assert.Contains("¡Gracias por calificar tu experiencia!", rated);
 
