@@ -560,7 +560,9 @@ namespace Backend
                 ProductAlerts = products.Select(p => new
                 {
                     ProductCode = p.S("ProductId"),
-                    Message = D.NoveltyAlerts.Where(n => n.Product != null && string.Equals(n.Product, p.S("ProductName"), StringComparison.OrdinalIgnoreCase))
+                    // By product name: the one sent (placement) or that of the code (an order's line text).
+                    Message = D.NoveltyAlerts.Where(n => n.Product != null && (string.Equals(n.Product, p.S("ProductName"), StringComparison.OrdinalIgnoreCase)
+                            || string.Equals(n.Product, Find(p.S("ProductId")).P?.Name, StringComparison.OrdinalIgnoreCase)))
                         .Select(n => new { n.Message, n.Days }).ToList()
                 }).Where(p => p.Message.Count > 0).ToList(),
                 AlertPriority = D.NoveltyAlerts.Where(n => n.Product == null && (n.Center == null || n.Center == center) && (n.Zone == null || n.Zone == zone))

@@ -153,7 +153,8 @@ namespace PelsaTo.Tests
         public void An_edited_quantity_is_rounded_to_the_multiple_and_an_empty_one_is_refused()
         {
             using var app = new AppSession();
-            OpenOrder(app, "4500010010");
+            // The line of a product with a novelty carries its alert.
+            Assert.Contains("- Cemento Blanco con disponibilidad limitada esta semana.", OpenOrder(app, "4500010010"));
             app.Send("tap buttonEdit");
             app.Send("type Cantidad=");
             Assert.Contains("Debes ingresar una cantidad y una fecha de entrega.", app.Send("tap ACEPTAR"));
