@@ -466,15 +466,15 @@ namespace Backend
                     if (caps.Count > 0 && tons > 0)
                     {
                         double min = caps[0], max = caps[^1], rest = tons;
-                        object Vehicle(double load, double cap, double remaining) => new
+                        object Vehicle(double load, double cap) => new
                         {
-                            Percentage = Math.Round(load / cap * 100), PercentageStyle = R2(load / cap), RemainingAmount = remaining, SurplusAmount = 0,
+                            Percentage = Math.Round(load / cap * 100), PercentageStyle = R2(load / cap), RemainingAmount = R2(cap - load), SurplusAmount = 0,
                             MinimumQuantity = Num(min), MaximumQuantity = cap, VehicleType = (object)null, PercentageMin = Math.Round(min / cap * 100)
                         };
-                        for (; rest > max; rest = R2(rest - max)) vehicles.Add(Vehicle(max, max, 0));
+                        for (; rest > max; rest = R2(rest - max)) vehicles.Add(Vehicle(max, max));
                         missing = R2(Math.Max(0, min - rest));
                         valid = missing == 0;
-                        vehicles.Add(Vehicle(rest, caps.First(c => c >= rest), missing));
+                        vehicles.Add(Vehicle(rest, caps.First(c => c >= rest)));
                     }
                     return new
                     {

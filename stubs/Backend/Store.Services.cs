@@ -246,7 +246,11 @@ namespace Backend
 
         public object PaymentStatus(string document)
         {
-            var p = payments.LastOrDefault(x => x.Document == document?.Trim());
+            var number = document?.Trim();
+            var p = payments.LastOrDefault(x => x.Document == number);
+            // A paid invoice answers an approved transaction (state 1); the app takes any state but 3, 6 and 7 as paid.
+            if (p == null && (D.Invoices.Any(i => i.Paid && i.Number == number) || D.WelronexInvoices.Any(i => i.Paid && i.Number == number)))
+                return new { TransactionState = 1, Reference = number };
             return p == null ? null : new { TransactionState = p.State, p.Reference };
         }
 

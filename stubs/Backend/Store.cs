@@ -30,7 +30,8 @@ namespace Backend
             foreach (var o in D.Orders)
             {
                 o.Created = Today.AddDays(o.CreatedDays).AddHours(7);
-                foreach (var l in o.Lines) { l.Delivery = Today.AddDays(l.DeliveryDays); Price(o, l); l.Hash = Hash(o, l); }
+                // A future delivery is seeded on a working day, as the services promise it.
+                foreach (var l in o.Lines) { l.Delivery = l.DeliveryDays > 0 ? NextWorking(Today.AddDays(l.DeliveryDays)) : Today.AddDays(l.DeliveryDays); Price(o, l); l.Hash = Hash(o, l); }
                 foreach (var t in o.Trips) t.Date = Today.AddDays(t.DateDays) + TimeSpan.Parse(t.Hour, Inv);
             }
             foreach (var c in D.Complaints) { c.Created = Today.AddDays(c.CreatedDays).AddHours(10); c.OrderDate = Today.AddDays(c.OrderDays); }
@@ -47,7 +48,7 @@ namespace Backend
         {
             if (string.IsNullOrWhiteSpace(s)) return null;
             s = s.Trim().Trim('"');
-            if (DateTime.TryParseExact(s, new[] { "dd/MM/yyyy", "d/M/yyyy", "yyyy-MM-dd" }, Inv, DateTimeStyles.None, out var d)) return d;
+            if (DateTime.TryParseExact(s, new[] { "dd/MM/yyyy", "d/M/yyyy", "yyyy-MM-dd", "yyyyMMdd" }, Inv, DateTimeStyles.None, out var d)) return d;
             if (DateTime.TryParse(s, Inv, DateTimeStyles.None, out d)) return d;
             return DateTime.TryParse(s, Co, DateTimeStyles.None, out d) ? d : null;
         }

@@ -1,6 +1,7 @@
 // Stand-in for the sign-in service, which is not rebuilt: a plain page (user, password, "Ingresar") registered as
 // "LoginPage" that signs in against the backend, stores the session where the app's own code reads it (preferences
-// and the user, profile and role rows of its repositories), fetches the portal applications (terms) and goes to the hub.
+// and the user, profile and role rows of its repositories), fetches the portal applications (terms) and the
+// accounts (the parent account that both lines' forms read) and goes to the hub.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -11,6 +12,7 @@ using Base.Infraestructure.Repositories.Data;
 using Common.Base.Dependencies.Preferences;
 using Constants.Base;
 using Domain.Base.Services.PortalLogin;
+using Domain.Cemento.Services;
 using Infraestructure.Base.Entities;
 using Infraestructure.Base.Repositories.Data;
 using LibraryShared.Classes.Components;
@@ -52,6 +54,7 @@ namespace PelsaTo.Headless
             }
             Session.Store(reply["Data"]);
             await Session.Get<IUserPortalLoginService>().GetApplications();
+            await Session.Get<IAccountService>().SyncAccounts();
             Session.Get<ITordeRaDependency>().GoToMain();
         }
     }

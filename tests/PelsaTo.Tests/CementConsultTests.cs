@@ -6,7 +6,8 @@ namespace PelsaTo.Tests
 {
     /// <summary>
     /// The Cement section and the consultation of orders. Backend state changed here: orders 4500010004 (a line
-    /// edited), 4500010010 (paid online), 4500010008 (its lines cancelled) and 4500010009 (cancelled).
+    /// edited), 4500010010 (paid online), 4500010008 (its lines cancelled), 4500010009 (cancelled) and 4500010011 (a line
+    /// moved to another day); a repeat of 4500010001 is placed.
     /// </summary>
     public class CementConsultTests
     {
@@ -120,7 +121,9 @@ namespace PelsaTo.Tests
             Assert.Contains("Pedido #4500010002", detail);
             Assert.Contains("Parcialmente entregado", detail);
             Assert.Contains($"Cemento Gris UG granel\n    34\n    Ton\n    Fecha de entrega *\n    {DateTime.Today.AddDays(-2):dd/MM/yyyy} *", detail.Replace("\r", ""));
-            Assert.Contains($"Pega Cerámica Gris x 25 kg\n    100\n    Sacos\n    Fecha de entrega *\n    {DateTime.Today.AddDays(2):dd/MM/yyyy} *", detail.Replace("\r", ""));
+            // A future delivery is seeded on a working day (no Sunday).
+            var due = DateTime.Today.AddDays(DateTime.Today.AddDays(2).DayOfWeek == DayOfWeek.Sunday ? 3 : 2);
+            Assert.Contains($"Pega Cerámica Gris x 25 kg\n    100\n    Sacos\n    Fecha de entrega *\n    {due:dd/MM/yyyy} *", detail.Replace("\r", ""));
             Assert.Contains("- Cemento Gris UG granel\n    Pendiente\n    En ruta\n    Entregado\n    17 Ton\n    0 Ton\n    17 Ton", detail.Replace("\r", ""));
         }
 
@@ -147,6 +150,24 @@ namespace PelsaTo.Tests
             Assert.Contains("Tu pedido fue modificado con éxito.", app.Send("tap CONFIRMAR MODIFICACIÓN"));
             app.Send("tap ACEPTAR");
             Assert.Contains("Cemento Estructural Max x 42,5 kg\n    220\n", app.Send("tap 4500010004").Replace("\r", ""));
+        }
+
+        [Fact]
+        public void A_line_moved_to_another_working_day_keeps_the_new_date()
+        {
+            using var app = new AppSession();
+            OpenOrder(app, "4500010011");
+            var day = DateTime.Today.AddDays(DateTime.Today.AddDays(7).DayOfWeek == DayOfWeek.Sunday ? 8 : 7);
+            app.Send("tap buttonEdit");
+            app.Send("tap Fecha Pedido:");
+            if (day.Month != DateTime.Today.Month)
+                app.Send("tap >");
+            app.Send("tap " + day.Day);
+            app.Send("tap ACEPTAR");
+            app.Send("tap VERIFICAR DISPONIBILIDAD");
+            Assert.Contains("Tu pedido fue modificado con éxito.", app.Send("tap CONFIRMAR MODIFICACIÓN"));
+            app.Send("tap ACEPTAR");
+            Assert.Contains($"Fecha de entrega *\n    {day:dd/MM/yyyy} *", app.Send("tap 4500010011").Replace("\r", ""));
         }
 
         [Fact]
@@ -205,7 +226,7 @@ namespace PelsaTo.Tests
         }
 
         [Fact]
-        public void Repeating_an_order_opens_step_five_with_its_lines_and_prices()
+        public void Repeating_an_order_opens_step_five_with_its_lines_and_prices_and_sends_it()
         {
             using var app = new AppSession();
             OpenOrder(app, "4500010001");
@@ -215,6 +236,9 @@ namespace PelsaTo.Tests
             Assert.Contains("Cemento Gris Uso General", five);
             Assert.Contains("Saco x 50 kg\n    Cantidad\n    400\n    Precio unitario\n    $ ", five.Replace("\r", ""));
             Assert.Contains("Total a pagar", five);
+            var end = app.Send("tap ENVIAR PEDIDO");
+            Assert.Contains("== CementEndOrderPage", end);
+            Assert.Contains("PEDIDO FINALIZADO", end);
         }
 
         [Fact]

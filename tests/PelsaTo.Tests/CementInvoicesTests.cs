@@ -41,6 +41,14 @@ namespace PelsaTo.Tests
             SearchProject(app);
             Assert.Matches(@"\[open\] \S+Factura_FE-10012\.pdf", app.Send("tap PDF"));
             Assert.Matches(@"\[browser\] http://127\.0\.0\.1:\d+/checkout/\S+", app.Send("tap PAGAR"));
+
+            // A paid invoice is told so, and no payment is opened.
+            app.Send("tap Buscar facturas");
+            app.Send("type Ingresar=FE-10003");
+            app.Send("tap BUSCAR");
+            var paid = app.Send("tap PAGAR");
+            Assert.Contains("Este pedido ya se encuentra pagado.", paid);
+            Assert.DoesNotContain("[browser]", paid);
         }
 
         [Fact]

@@ -253,10 +253,13 @@ namespace PelsaTo.Tests
             Assert.Contains("Paso No. 4", app.Send("tap CAMBIAR FECHAS"));
             Assert.StartsWith("== MinOrderPopupPage", app.Send("tap CONTINUAR"));
 
-            Assert.Contains("Tu pedido cumple con la carga mínima.", Run(app, "type Cantidad Cemento Gris Uso General=200", "tap VERIFICAR"));
+            // 11 t ride on the 17 t vehicle: its load is shown, not its capacity.
+            var passed = Run(app, "type Cantidad Cemento Gris Uso General=220", "tap VERIFICAR");
+            Assert.Contains("Tu pedido cumple con la carga mínima.", passed);
+            Assert.Contains("11.0\n    /\n    17\n    65 %", passed.Replace("\r", ""));
             var summary = app.Send("tap CONFIRMAR");
             Assert.Contains("Paso No. 5", summary);
-            Assert.Contains("200", Lines(summary));
+            Assert.Contains("220", Lines(summary));
         }
 
         /// <summary>The orders that are sent, in a class of their own so they run beside the steps above.</summary>

@@ -4,13 +4,13 @@ namespace PelsaTo.Tests
 {
     public class ContactTests
     {
-        /// <summary>Signs in and opens Contact us from the menu of the Cement line (whose start syncs the accounts).</summary>
-        static AppSession ContactUs()
+        /// <summary>Signs in and opens Contact us from the menu of a line.</summary>
+        static AppSession ContactUs(string line = "Cemento")
         {
             var app = new AppSession();
             app.SignIn();
             app.Send("menu");
-            app.Send("tap Cemento");
+            app.Send("tap " + line);
             app.Send("menu");
             app.Send("tap Contáctanos");
             return app;
@@ -29,7 +29,8 @@ namespace PelsaTo.Tests
         [Fact]
         public void Write_to_us_asks_for_the_subject_then_sends_the_message_and_clears_the_form()
         {
-            using var app = ContactUs();
+            // From the Welronex line, before Cement was opened: the parent account comes with the sign-in.
+            using var app = ContactUs("Welronexo");
             var form = app.Send("tap Escríbenos");
             Assert.Contains("Ingresar: Ana_", form);
             Assert.Contains("Ingresar: ana.gomez@andina.example_", form);

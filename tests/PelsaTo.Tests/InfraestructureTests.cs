@@ -108,13 +108,15 @@ namespace PelsaTo.Tests
         {
             var dates = _layers.Get<IUpdateDatesService>();
             dates.InsertOrUpdate(new UpdateDateModel { UpdateDate = (int)UpdateDatesEnum.PURCHASE, Date = DateTime.UtcNow });
-            dates.InsertOrUpdate(new UpdateDateModel { UpdateDate = (int)UpdateDatesEnum.Address, Date = DateTime.UtcNow });
             Assert.True(dates.ValidateUpdateDate(UpdateDatesEnum.PURCHASE));
 
+            // A created address clears the date under which the accounts and their addresses are synced.
+            dates.DeleteForUpdateDate(UpdateDatesEnum.Address);
+            Assert.False(dates.ValidateUpdateDate(UpdateDatesEnum.PURCHASE));
+
+            dates.InsertOrUpdate(new UpdateDateModel { UpdateDate = (int)UpdateDatesEnum.PURCHASE, Date = DateTime.UtcNow });
             dates.InsertOrUpdate(new UpdateDateModel { UpdateDate = (int)UpdateDatesEnum.PURCHASE, Date = DateTime.UtcNow.AddDays(-2) });
             Assert.False(dates.ValidateUpdateDate(UpdateDatesEnum.PURCHASE));
-            dates.DeleteForUpdateDate(UpdateDatesEnum.Address);
-            Assert.False(dates.ValidateUpdateDate(UpdateDatesEnum.Address));
         }
     }
 

@@ -6,6 +6,7 @@ namespace Common.Base.Enum
     public enum UpdateDatesEnum
     {
         PURCHASE = 1,
-        Address = 2
+        // The address list is synced with the accounts, under the same stored date.
+        Address = PURCHASE
     }
 }

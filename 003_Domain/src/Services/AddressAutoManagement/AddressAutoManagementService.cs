@@ -384,11 +384,9 @@ namespace Domain.Services.AddressAutoManagement
                 return;
             }
             ShowLoading.Invoke(true);
-            // Built outside the try, so a missing address, position or question throws without
-            // being reported through ExceptionMesage.
-            CreateAddressRequestDTO(out CreateAddressRequestModel requestCreateAddressModel);
             try
             {
+                CreateAddressRequestDTO(out CreateAddressRequestModel requestCreateAddressModel);
                 var addressRequest = _mapper.Map<Infraestructure.DTO.Request.AddressAutoManagement.CreateAddressRequestDTO>(requestCreateAddressModel);
                 var response = await _addressManagemnetRepository.CreateAddress(addressRequest);
 

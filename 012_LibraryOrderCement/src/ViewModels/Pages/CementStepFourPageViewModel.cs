@@ -69,6 +69,11 @@ namespace LibraryOrder.Cement.ViewModels.Pages
                 _listOfDates = parameters.GetValue<List<ProductWithDateResponseModel>>("ListOfDates");
             }
 
+            _firebase.SendEvent("Pedidos Cemento", "Selección fecha Pedido Cemento");
+        }
+
+        public override async void OnNavigatedTo(INavigationParameters parameters)
+        {
             if (parameters.ContainsKey("RestoreStep"))
             {
                 var step = parameters.GetValue<int>("RestoreStep");
@@ -79,11 +84,6 @@ namespace LibraryOrder.Cement.ViewModels.Pages
                 }
             }
 
-            _firebase.SendEvent("Pedidos Cemento", "Selección fecha Pedido Cemento");
-        }
-
-        public override async void OnNavigatedTo(INavigationParameters parameters)
-        {
             base.OnNavigatedTo(parameters);
 
             using (LoadingComponent.Show())

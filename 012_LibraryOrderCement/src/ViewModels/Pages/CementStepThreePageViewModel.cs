@@ -163,18 +163,6 @@ namespace LibraryOrder.Cement.ViewModels.Pages
         public override async void Initialize(INavigationParameters parameters)
         {
             base.Initialize(parameters);
-            if (parameters.ContainsKey("RestoreStep"))
-            {
-                int step = parameters.GetValue<int>("RestoreStep");
-                // When restoring an order saved past this step, it jumps straight to step four.
-                // LoadData and the rest of initialization still run for this page afterwards.
-                if (step > CURRENT_STEP)
-                {
-                    var listDates = await _orderService.GetDatesProducts();
-                    parameters.Add("ListOfDates", listDates);
-                    await NavigationService.NavigateAsync("CementStepFourPage", parameters);
-                }
-            }
             await LoadData();
 
             // When the client cannot choose between delivery and pickup, delivery is already fixed
@@ -191,8 +179,21 @@ namespace LibraryOrder.Cement.ViewModels.Pages
             _firebase.SendEvent("Pedidos Cemento", "Selección opciones de entrega Pedido Cemento");
         }
 
-        public override void OnNavigatedTo(INavigationParameters parameters)
+        public override async void OnNavigatedTo(INavigationParameters parameters)
         {
+            if (parameters.ContainsKey("RestoreStep"))
+            {
+                int step = parameters.GetValue<int>("RestoreStep");
+                // When restoring an order saved past this step, it jumps straight to step four
+                // once this page is shown, as step two does.
+                if (step > CURRENT_STEP)
+                {
+                    var listDates = await _orderService.GetDatesProducts();
+                    parameters.Add("ListOfDates", listDates);
+                    await NavigationService.NavigateAsync("CementStepFourPage", parameters);
+                }
+            }
+
             if (parameters.ContainsKey("ItemSelected"))
             {
                 string key = parameters.GetValue<string>("Key");
