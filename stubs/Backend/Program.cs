@@ -89,7 +89,7 @@ namespace Backend
             string Q(HttpContext c, string key) => c.Request.Query[key].ToString();
             string Nit(HttpContext c) => c.Request.Headers["User-Access-Selected-Nit"];
 
-            // Sign-in (the sign-in stand-in's own: no repository in the first commit signs in) and the user portal.
+            // Sign-in (the sign-in stand-in's own: no repository of the app signs in) and the user portal.
             Post("sha/login/b2c/api/Account/Token", (b, c) => Ok(s.SignIn(b)));
             Get("sha/login/b2c/api/Account/UserInfo", (b, c) => s.Session(c.Request.Headers.Authorization) is var x ? Ok(s.UserInfo(x.User, x.Nit)) : null);
             Post("col/cement/general/api/PortalLogin/GetApplications", (b, c) => Ok(s.Applications(c.Request.Headers.Authorization, Nit(c))));

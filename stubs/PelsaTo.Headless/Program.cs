@@ -1,6 +1,7 @@
 // Stand-in for the Android head (002_PelsaToDroid) and the device: loads the App on a Xamarin.Forms platform
 // stand-in and works it through a text screen, one command a line on standard input (see Screen).
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using Constants.Base;
@@ -11,6 +12,9 @@ namespace PelsaTo.Headless
     {
         static int Main(string[] args)
         {
+            // As on the app's users' phones, set to Spanish (Colombia).
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture =
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("es-CO");
             var api = "http://127.0.0.1:5080/";
             var data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PelsaTo");
             for (var i = 0; i < args.Length; i += 2)

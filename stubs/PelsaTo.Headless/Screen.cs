@@ -231,9 +231,19 @@ namespace PelsaTo.Headless
                     foreach (var pin in map.Pins)
                         items.Add(new Item { Element = map, Text = "", Display = $"pin {pin.Label} {Geo(pin.Position)}", Indent = indent + 1 });
                     return;
+                case RadioButton radio:
+                    items.Add(new Item { Element = radio, Text = "", Display = radio.IsChecked ? "(x)" : "( )", Indent = indent });
+                    if (radio.Content is View content)
+                        Walk(content, indent + 1, items);
+                    return;
                 case ItemsView itemsView:
-                    foreach (var view in ItemViews(itemsView))
+                    var views = ItemViews(itemsView);
+                    if (itemsView is StructuredItemsView structured && Part(itemsView, structured.Header) is View header)
+                        Walk(header, indent, items);
+                    foreach (var view in views)
                         WalkItem(view, indent + 1, items);
+                    if (views.Count == 0 && Part(itemsView, itemsView.EmptyView) is View empty)
+                        Walk(empty, indent, items);
                     return;
             }
             var listed = element is Layout && BindableLayout.GetItemsSource(element) != null;
@@ -264,6 +274,14 @@ namespace PelsaTo.Headless
                     views.Add(view);
             }
             return views;
+        }
+
+        /// <summary>A view the collection shows beside its items (its header, or its empty view), in it as the platform puts it.</summary>
+        static View Part(ItemsView list, object part)
+        {
+            if (part is View view && view.Parent != list)
+                list.AddLogicalChild(view);
+            return part as View;
         }
 
         static string Geo(Xamarin.Forms.GoogleMaps.Position p) => FormattableString.Invariant($"({p.Latitude}, {p.Longitude})");

@@ -30,7 +30,7 @@ namespace PelsaTo.Tests
             return app.Send("tap " + number);
         }
 
-        static string Month(int monthsBack) => DateTime.Today.AddMonths(-monthsBack).ToString("MMMM yyyy", CultureInfo.CurrentCulture);
+        static string Month(int monthsBack) => DateTime.Today.AddMonths(-monthsBack).ToString("MMMM yyyy", new CultureInfo("es-CO"));
 
         [Fact]
         public void The_cement_home_shows_the_section_alert_and_its_shortcuts_lead_on()
@@ -140,7 +140,7 @@ namespace PelsaTo.Tests
 
             var adjust = app.Send("tap VERIFICAR DISPONIBILIDAD");
             Assert.Contains("== MinOrderPopupPage", adjust);
-            Assert.Contains("Te faltan 4.75 toneladas para completar el último vehículo.", adjust);
+            Assert.Contains("Te faltan 4,75 toneladas para completar el último vehículo.", adjust);
             app.Send("type Cantidad Cemento Estructural=220");
             Assert.Contains("Tu pedido cumple con la carga mínima.", app.Send("tap VERIFICAR"));
             var confirm = app.Send("tap CONFIRMAR");

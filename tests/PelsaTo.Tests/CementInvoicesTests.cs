@@ -21,6 +21,7 @@ namespace PelsaTo.Tests
             using var app = new AppSession();
             var first = SearchProject(app);
             Assert.Contains("- Factura FE-10012", first);
+            Assert.Contains("$ 13.000.000", first);
             Assert.DoesNotContain("FE-10013", first); // another project's
             Assert.DoesNotContain("FE-10001", first);
             Assert.Contains("- Factura FE-10001", app.Send("tap VER MÁS"));

@@ -219,7 +219,7 @@ namespace PelsaTo.Tests
             Bags(app, "250");
             var dates = Run(app, "tap Tipo de entrega", "tap ENTREGA", "tap Tipo de descargue", "tap Descargue en piso",
                 "tap Condición de pago", "tap Anticipado", "tap CONTINUAR");
-            var promised = DateTime.ParseExact(Regex.Match(dates, @"\d\d \w{3} \d{4}").Value, "dd MMM yyyy", CultureInfo.InvariantCulture);
+            var promised = DateTime.ParseExact(Regex.Match(dates, @"\d\d \w+ \d{4}").Value, "dd MMM yyyy", new CultureInfo("es-CO"));
             Assert.True(promised > DateTime.Today, dates);
 
             // data.json: a holiday 4 days from today; the next day that is neither a holiday nor a Sunday is chosen.
@@ -235,7 +235,7 @@ namespace PelsaTo.Tests
             if (day.Month != holiday.Month)
                 app.Send("tap >");
             var changed = app.Send("tap " + day.Day);
-            Assert.Contains(day.ToString("dd MMM yyyy", CultureInfo.InvariantCulture), changed);
+            Assert.Contains(day.ToString("dd MMM yyyy", new CultureInfo("es-CO")), changed);
         }
 
         [Fact]
@@ -248,6 +248,7 @@ namespace PelsaTo.Tests
                 "tap Condición de pago", "tap Anticipado", "tap CONTINUAR", "tap CONTINUAR");
             Assert.StartsWith("== MinOrderPopupPage", popup);
             Assert.Contains("Te faltan 5 toneladas para completar el último vehículo.", popup);
+            Assert.Matches(@"ELIGE UNA FECHA\s+- \(x\)\s+\d\d \w+\s", popup);
 
             // CAMBIAR FECHAS goes back to the dates; the load is checked again on CONTINUAR.
             Assert.Contains("Paso No. 4", app.Send("tap CAMBIAR FECHAS"));
@@ -256,7 +257,7 @@ namespace PelsaTo.Tests
             // 11 t ride on the 17 t vehicle: its load is shown, not its capacity.
             var passed = Run(app, "type Cantidad Cemento Gris Uso General=220", "tap VERIFICAR");
             Assert.Contains("Tu pedido cumple con la carga mínima.", passed);
-            Assert.Contains("11.0\n    /\n    17\n    65 %", passed.Replace("\r", ""));
+            Assert.Contains("11,0\n    /\n    17\n    65 %", passed.Replace("\r", ""));
             var summary = app.Send("tap CONFIRMAR");
             Assert.Contains("Paso No. 5", summary);
             Assert.Contains("220", Lines(summary));

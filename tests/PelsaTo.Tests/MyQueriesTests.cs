@@ -41,8 +41,15 @@ namespace PelsaTo.Tests
             app.Send("back");
             screen = app.Send("tap Anticipos").Replace("\r", "");
             Assert.StartsWith("== CementWalletAdvancePage", screen);
+            Assert.Contains("ANTICIPO DISPONIBLE", screen);
             Assert.Contains("10.000.000\n    10.000.000", screen);
             Assert.Contains("20.000.000\n    4.500.000", screen);
+
+            // Puente Calle 80 has no advances: the empty card shows instead of the column heads.
+            app.Run("back", "tap CONSTRUCTORA ANDINA - OBRA TORRES DEL PARQUE", "tap PUENTE CALLE 80");
+            screen = app.Send("tap Anticipos");
+            Assert.Contains("No cuentas con anticipos asociados a este proyecto.", screen);
+            Assert.DoesNotContain("ANTICIPO DISPONIBLE", screen);
         }
 
         [Fact]

@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -36,6 +38,7 @@ namespace PelsaTo.Tests
 
             screen = app.Run("tap ACOPLAR OTRO PEDIDO", "tap Pedido 4500010007");
             Assert.Contains("- (x)\n    Pedido 4500010007", screen.Replace("\r", ""));
+            Assert.Contains(DateTime.Today.AddDays(-3).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "\n", screen.Replace("\r", ""));
             app.Run("tap ACOPLAR", "type Cantidad producto 1 pedido 4500010007=40");
             screen = app.Send("tap VERIFICAR DISPONIBILIDAD");
             Assert.StartsWith("== StepTwoSchedulingPage", screen);

@@ -11,7 +11,7 @@ namespace PelsaTo.Tests
     /// </summary>
     public class WelronexTests
     {
-        static string Day(int days) => DateTime.Today.AddDays(days).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+        static string Day(int days, string format = "dd/MM/yyyy") => DateTime.Today.AddDays(days).ToString(format, CultureInfo.InvariantCulture);
 
         /// <summary>The list item (orders, delivery notes) holding the text.</summary>
         static string Item(string screen, string text) => screen.Split("\n  - ").Single(i => i.Contains(text));
@@ -98,7 +98,7 @@ namespace PelsaTo.Tests
             app.Send("back");
             app.Send("tap 3100107");
             app.Send("tap 3100105");
-            Assert.Contains($"Estas cancelando 14 m3 programados para el día {Day(2)} a las 09:00 horas", app.Send("tap CANCELAR"));
+            Assert.Contains($"Estas cancelando 14 m3 programados para el día {Day(2, "MM/dd/yyyy")} a las 09:00 horas", app.Send("tap CANCELAR"));
             Assert.Contains("Selecciona la causa de la cancelación.", app.Send("tap ACEPTAR"));
             app.Send("tap ACEPTAR");
             app.Send("tap Seleccionar");
@@ -121,7 +121,7 @@ namespace PelsaTo.Tests
             using var app = Consult("OBRA TORRES DEL PARQUE");
             app.Send("tap Pedidos futuros");
             app.Send("tap 3100104");
-            Assert.Contains($"programado para el día {Day(1)}", app.Send("tap CONFIRMAR"));
+            Assert.Contains($"programado para el día {Day(1, "MM/dd/yyyy")}", app.Send("tap CONFIRMAR"));
             app.Send("type Comentarios=Confirmado por la obra");
             Assert.Contains("El pedido 3100104 programado para", app.Send("tap ACEPTAR"));
             Assert.Contains("POR DESPACHAR", Item(app.Send("tap ACEPTAR"), "3100104"));

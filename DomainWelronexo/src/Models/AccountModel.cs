@@ -1,7 +1,7 @@
 namespace Domain.Welronexo.Models
 {
     /// <summary>
-    /// Proyecto (obra) welronexo: ClientCode es el cliente y ChildCode la obra.
+    /// A Welronexo project (work site): ClientCode is the client and ChildCode the site.
     /// </summary>
     public class AccountModel
     {
@@ -11,7 +11,7 @@ namespace Domain.Welronexo.Models
         public string Nit { get; set; }
 
         /// <summary>
-        /// Nombre mostrado en los selectores de proyecto, que también buscan sobre este texto.
+        /// Name shown in the project pickers, which also search on this text.
         /// </summary>
         public override string ToString()
         {

@@ -1,7 +1,7 @@
 namespace Infraestructure.Welronexo.DTO
 {
     /// <summary>
-    /// Proyecto (obra) welronexo de un cliente: ClientCode es el cliente y ChildCode la obra.
+    /// A client's Welronexo project (work site): ClientCode is the client and ChildCode the site.
     /// </summary>
     public class AccountDTO
     {

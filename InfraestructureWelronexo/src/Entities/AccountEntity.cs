@@ -3,7 +3,7 @@ using SQLite;
 namespace Infraestructure.Welronexo.Entities
 {
     /// <summary>
-    /// Proyecto welronexo guardado localmente; se reemplaza completo en cada consulta al servicio.
+    /// A Welronexo project stored locally; replaced in full on every query to the service.
     /// </summary>
     [Table("AccountWelronexo")]
     public class AccountEntity

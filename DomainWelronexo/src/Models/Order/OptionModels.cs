@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 namespace Domain.Welronexo.Models.Order
 {
-    // Alternativas de entrega de un pedido nuevo; los miembros son los que lee el perfil de
-    // AutoMapper (007) hacia las vistas.
+    // Delivery options of a new order; the members are those the AutoMapper profile (007)
+    // reads for the views.
     public class OptionGroupModel
     {
         public DateTime DeliverDate { get; set; }

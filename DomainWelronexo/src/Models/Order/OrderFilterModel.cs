@@ -1,7 +1,7 @@
 namespace Domain.Welronexo.Models.Order
 {
     /// <summary>
-    /// Filtro de la consulta de pedidos; Date es la fecha de referencia en formato "s".
+    /// Filter of the order query; Date is the reference date in the "s" format.
     /// </summary>
     public class OrderFilterModel
     {

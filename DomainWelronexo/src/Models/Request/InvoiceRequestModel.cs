@@ -1,7 +1,7 @@
 namespace Domain.Welronexo.Models.Request
 {
     /// <summary>
-    /// Filtro de facturas; las fechas van en formato dd/MM/yyyy.
+    /// Invoice filter; dates go as dd/MM/yyyy.
     /// </summary>
     public class InvoiceRequestModel
     {

@@ -12,8 +12,8 @@ using Infraestructure.Welronexo.Repositories.WS;
 namespace Domain.Welronexo.Services.Account
 {
     /// <summary>
-    /// Proyectos welronexo del NIT actual y el proyecto elegido, compartido por todas las
-    /// pantallas mientras la app esté abierta.
+    /// Welronexo projects of the current NIT and the chosen project, shared by every screen
+    /// while the app is open.
     /// </summary>
     public class AccountService : IAccountService
     {
@@ -36,8 +36,8 @@ namespace Domain.Welronexo.Services.Account
         }
 
         /// <summary>
-        /// Consulta el servicio y reemplaza la copia local. Devuelve una lista nueva en cada
-        /// llamada, porque quien la recibe puede agregarle elementos.
+        /// Queries the service and replaces the local copy. Returns a new list on every call,
+        /// because the caller may add items to it.
         /// </summary>
         public async Task<List<AccountModel>> GetAccounts()
         {
@@ -50,7 +50,7 @@ namespace Domain.Welronexo.Services.Account
         }
 
         /// <summary>
-        /// Busca en la copia local por código de obra (ChildCode); null si no está.
+        /// Looks up the local copy by site code (ChildCode); null when it is not there.
         /// </summary>
         public AccountModel GetAccountByCode(string code)
         {

@@ -11,8 +11,8 @@ using Infraestructure.Cemento.Repositories.WS;
 namespace Domain.Welronexo.Services.Alerts
 {
     /// <summary>
-    /// Alerta general de cada sección welronexo. Usa el mismo servicio de alertas que cemento
-    /// (que ya se autentica con el token welronexo); la sección distingue la línea.
+    /// The general alert of each Welronexo section. It uses the same alerts service as Cement
+    /// (which already signs in with the Welronexo token); the section tells the lines apart.
     /// </summary>
     public class AlertsService : IAlertsService
     {

@@ -11,9 +11,9 @@ using Infraestructure.Welronexo.Repositories.WS;
 namespace Domain.Welronexo.Services.Order
 {
     /// <summary>
-    /// Consulta de pedidos welronexo (hoy, futuros y entregados), cancelación, confirmación y
-    /// ubicación del mixer. Los rechazos del servicio (p. ej. pedido bloqueado) llegan como
-    /// WsControlledErrorException desde el repositorio.
+    /// Welronexo orders: the query (today, future and delivered), cancelling, confirming and the
+    /// mixer's location. The service's refusals (e.g. a blocked order) come as
+    /// WsControlledErrorException from the repository.
     /// </summary>
     public class OrderService : IOrderService
     {
@@ -27,7 +27,7 @@ namespace Domain.Welronexo.Services.Order
         }
 
         /// <summary>
-        /// Causas de cancelación cargadas por la última llamada a GetOrderCancelCauses.
+        /// Cancel causes loaded by the last call to GetOrderCancelCauses.
         /// </summary>
         public IEnumerable<OrderCancelCausesModel> OrderCancelCauses { get; private set; } = Enumerable.Empty<OrderCancelCausesModel>();
 
@@ -47,8 +47,8 @@ namespace Domain.Welronexo.Services.Order
         }
 
         /// <summary>
-        /// Pregunta al servicio si el pedido se puede cancelar sin cobro del servicio de bomba; si
-        /// no, el servicio responde con su mensaje y se lanza la excepción.
+        /// Asks the service whether the order can be cancelled without a pump service charge; if
+        /// not, the service answers with its message and the exception is thrown.
         /// </summary>
         public async Task ValidatePayBomb(OrderModel order)
         {

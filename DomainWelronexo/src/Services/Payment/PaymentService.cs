@@ -12,8 +12,8 @@ using Infraestructure.Welronexo.Repositories.WS;
 namespace Domain.Welronexo.Services.Payment
 {
     /// <summary>
-    /// Facturas welronexo. Cada instancia recuerda el total de páginas de la última consulta con
-    /// resultados.
+    /// Welronexo invoices. Each instance keeps the page count of the last query that had
+    /// results.
     /// </summary>
     public class PaymentService : IPaymentService
     {
@@ -29,7 +29,7 @@ namespace Domain.Welronexo.Services.Payment
 
         public async Task<List<InvoiceResponseModel>> GetInvoices(InvoiceRequestModel request, int page)
         {
-            // Una página posterior a la última conocida no se consulta.
+            // A page past the last known one is not queried.
             if (_totalPages.HasValue && page > _totalPages)
                 throw new WsControlledErrorException("NoPageExist");
 

@@ -1,8 +1,8 @@
 namespace Domain.Welronexo.Services.Product
 {
     /// <summary>
-    /// Catálogo welronexo. La app aún no lo consulta; 007 lo usa para ubicar el ensamblado de
-    /// los servicios welronexo.
+    /// Welronexo catalogue. The app does not query it yet; 007 uses it to find the assembly of
+    /// the Welronexo services.
     /// </summary>
     public interface IProductService
     {

@@ -1,7 +1,7 @@
 namespace Common.Welronexo.Enum
 {
     /// <summary>
-    /// Estado de una remisión (despacho) de un pedido welronexo.
+    /// State of a delivery note (dispatch) of a Welronexo order.
     /// </summary>
     public class OrderDetailState
     {
@@ -9,8 +9,8 @@ namespace Common.Welronexo.Enum
     }
 
     /// <summary>
-    /// Estados por los que pasa una remisión, en orden: cargando, a obra, en obra, descargando y
-    /// a planta. Code es el valor que envía el servicio en LastStatus.
+    /// States a delivery note goes through, in order: loading, to site, on site, unloading and
+    /// back to plant. Code is the value the service sends in LastStatus.
     /// </summary>
     public static class OrderDetailStateEnum
     {

@@ -1,6 +1,6 @@
 namespace Infraestructure.Welronexo.DTO.BlockOrders
 {
-    // Pares de los perfiles de AutoMapper (007) sin llamadas en la app: solo el tipo.
+    // Pairs of the AutoMapper profiles (007) that the app never calls: the type alone.
     public class BlockOrderRequestDto { }
     public class BlockOrderResponseDto { }
     public class BlockOrderModifyRequestDto { }

@@ -7,8 +7,8 @@ namespace Infraestructure.Welronexo.DTO.Order
     }
 
     /// <summary>
-    /// Identifica el pedido a cancelar; la causa y los comentarios van vacíos en la validación
-    /// del cobro de bomba.
+    /// Names the order to cancel; the cause and comments go empty when the pump charge is
+    /// checked.
     /// </summary>
     public class OrderCancelRequestDTO
     {

@@ -14,7 +14,7 @@ namespace Infraestructure.Welronexo.DTO.Order
     }
 
     /// <summary>
-    /// Recorrido GPS del mixer: un punto por reporte.
+    /// The mixer's GPS track: one point per report.
     /// </summary>
     public class OrderDetailGpsResponseDTO
     {

@@ -1,8 +1,8 @@
 namespace Infraestructure.Welronexo.DTO.Order
 {
     /// <summary>
-    /// Filtro de la consulta de pedidos: obra, cliente, fecha de referencia ("s") y máximo de
-    /// registros.
+    /// Filter of the order query: site, client, reference date ("s") and the most records
+    /// returned.
     /// </summary>
     public class OrderRequestDTO
     {

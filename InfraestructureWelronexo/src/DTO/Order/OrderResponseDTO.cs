@@ -10,7 +10,7 @@ namespace Infraestructure.Welronexo.DTO.Order
     }
 
     /// <summary>
-    /// Encabezado del pedido; los ShowButton* los decide el servicio según el estado del pedido.
+    /// Order header; the service sets the ShowButton* flags from the order's state.
     /// </summary>
     public class OrderHeaderResponseDTO
     {
@@ -34,7 +34,7 @@ namespace Infraestructure.Welronexo.DTO.Order
     }
 
     /// <summary>
-    /// Remisión (viaje de un mixer) del pedido.
+    /// A delivery note (one mixer trip) of the order.
     /// </summary>
     public class OrderDetailResponseDTO
     {

@@ -7,7 +7,7 @@ using Infraestructure.Welronexo.Entities;
 namespace Infraestructure.Welronexo.Repositories.Data
 {
     /// <summary>
-    /// Proyectos welronexo guardados localmente, para buscarlos por código sin ir al servicio.
+    /// Welronexo projects stored locally, to look them up by code without the service.
     /// </summary>
     public class AccountRepository : BaseCRUDRepository<AccountEntity>, IAccountRepository
     {
@@ -22,7 +22,7 @@ namespace Infraestructure.Welronexo.Repositories.Data
         }
 
         /// <summary>
-        /// Deja en la tabla solo los proyectos dados.
+        /// Leaves only the given projects in the table.
         /// </summary>
         public void ReplaceAll(List<AccountEntity> accounts)
         {

@@ -13,7 +13,7 @@ using Infraestructure.Welronexo.DTO;
 namespace Infraestructure.Welronexo.Repositories.WS
 {
     /// <summary>
-    /// Proyectos welronexo del NIT, con el token welronexo.
+    /// Welronexo projects of the NIT, with the Welronexo token.
     /// </summary>
     public class WsAccountRepository : WsBaseRepository, IWsAccountRepository
     {
@@ -32,7 +32,7 @@ namespace Infraestructure.Welronexo.Repositories.WS
             _infoTokenRepository = infoTokenRepository;
         }
 
-        //Consulta proyectos por Nit
+        //Queries projects by Nit
         public async Task<List<AccountDTO>> GetAccountsAsync(string nit)
         {
             var token = _infoTokenRepository.GetTokenWelronexo();

@@ -12,8 +12,8 @@ using Infraestructure.Welronexo.DTO.Order;
 namespace Infraestructure.Welronexo.Repositories.WS
 {
     /// <summary>
-    /// Consulta y gestión de pedidos welronexo. Los códigos 404, 455 y 456 del encabezado llegan
-    /// como WsControlledErrorException con el mensaje del servicio (p. ej. pedido bloqueado).
+    /// Query and handling of Welronexo orders. Header codes 404, 455 and 456 come as
+    /// WsControlledErrorException with the service's message (e.g. a blocked order).
     /// </summary>
     public class WsOrderRepository : WsBaseRepository, IWsOrderRepository
     {

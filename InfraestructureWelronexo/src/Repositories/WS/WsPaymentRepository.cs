@@ -14,8 +14,8 @@ using Infraestructure.Welronexo.DTO.Response.Payment;
 namespace Infraestructure.Welronexo.Repositories.WS
 {
     /// <summary>
-    /// Facturas welronexo: consulta paginada (10 por página) y URL del PDF. Las respuestas se
-    /// devuelven con su envoltura para que el servicio lea TotalPages y Header.
+    /// Welronexo invoices: the paged query (10 a page) and the PDF's URL. Answers are returned
+    /// in their envelope so that the service reads TotalPages and Header.
     /// </summary>
     public class WsPaymentRepository : WsBaseRepository, IWsPaymentRepository
     {

@@ -405,7 +405,7 @@ namespace VeldaNix.Welronex.ViewModels.Pages.Base
         {
             // If parsing fails DateFilter is DateTime.MinValue, so a non-placeholder unparsable
             // date matches nothing.
-            DateTime.TryParseExact(DateSelected, "dd/MM/yyyy", null, DateTimeStyles.None, out var DateFilter);
+            DateTime.TryParse(DateSelected, out var DateFilter);
 
             // Order number compares after trimming both sides; status compares case-insensitively
             // via ToUpper, matching the Title Case values offered by GetStatusList.

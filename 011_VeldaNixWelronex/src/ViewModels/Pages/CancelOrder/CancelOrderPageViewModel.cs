@@ -216,7 +216,7 @@ namespace VeldaNix.Welronex.ViewModels.Pages.CancelOrder
                     new Span { Text = "Estas cancelando " },
                     new Span { Text = $"{OrderSelected.Header.TotalOrderQuantity} m3 ", FontAttributes = FontAttributes.Bold, FontSize = 14 },
                     new Span { Text = "programados para el día " },
-                    new Span { Text = $"{OrderSelected.Header.Date.ToString("dd/MM/yyyy")}", FontAttributes = FontAttributes.Bold, FontSize = 14 },
+                    new Span { Text = $"{OrderSelected.Header.Date.ToString("MM/dd/yyyy")}", FontAttributes = FontAttributes.Bold, FontSize = 14 },
                     new Span { Text = " a las " },
                     new Span { Text = $"{OrderSelected.Header.InitHour} horas", FontAttributes = FontAttributes.Bold, FontSize = 14 }
                 }

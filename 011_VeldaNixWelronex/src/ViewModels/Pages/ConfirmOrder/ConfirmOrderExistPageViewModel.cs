@@ -175,7 +175,7 @@ namespace VeldaNix.Welronex.ViewModels.Pages.ConfirmOrder
                     new Span() {Text = "Se confirmará el pedido "},
                     new Span() {Text = OrderSelected.Header.OrderNumber, FontAttributes = FontAttributes.Bold, FontSize = 14},
                     new Span() {Text = "\nprogramado para el día "},
-                    new Span() {Text = OrderSelected.Header.Date.ToString("dd/MM/yyyy"), FontAttributes = FontAttributes.Bold, FontSize = 14},
+                    new Span() {Text = OrderSelected.Header.Date.ToString("MM/dd/yyyy"), FontAttributes = FontAttributes.Bold, FontSize = 14},
                     new Span() {Text = "\na las "},
                     new Span() {Text = OrderSelected.Header.InitHour, FontAttributes = FontAttributes.Bold, FontSize = 14},
                 }

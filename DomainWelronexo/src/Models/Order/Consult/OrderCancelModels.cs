@@ -6,7 +6,7 @@ namespace Domain.Welronexo.Models.Order.Consult
         public string Description { get; set; }
 
         /// <summary>
-        /// Texto mostrado en el selector de causas.
+        /// Text shown in the cause picker.
         /// </summary>
         public override string ToString()
         {

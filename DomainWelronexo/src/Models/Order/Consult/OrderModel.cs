@@ -10,8 +10,8 @@ namespace Domain.Welronexo.Models.Order.Consult
         public List<OrderDetailModel> Details { get; set; }
 
         /// <summary>
-        /// El pedido solo se puede gestionar hasta <paramref name="hours"/> horas antes de su hora
-        /// programada (fecha + InitHour), contadas en hora de Colombia (UTC-5).
+        /// The order can be managed only until <paramref name="hours"/> hours before its scheduled
+        /// time (date + InitHour), counted in Colombia time (UTC-5).
         /// </summary>
         public bool Validate(int hours, out string message)
         {
@@ -50,7 +50,7 @@ namespace Domain.Welronexo.Models.Order.Consult
     }
 
     /// <summary>
-    /// Remisión del pedido; LastStatus toma los códigos de Common.Welronexo.Enum.OrderDetailStateEnum.
+    /// A delivery note of the order; LastStatus takes the codes of Common.Welronexo.Enum.OrderDetailStateEnum.
     /// </summary>
     public class OrderDetailModel
     {

@@ -2,7 +2,7 @@ using System;
 
 namespace Domain.Welronexo.Models.Order.Festive
 {
-    // Pares de los perfiles de AutoMapper (007); los miembros son los que el perfil empareja.
+    // Pairs of the AutoMapper profiles (007); the members are those the profile maps.
     public class SegmentAndScheduleModel
     {
         public string Segment { get; set; }

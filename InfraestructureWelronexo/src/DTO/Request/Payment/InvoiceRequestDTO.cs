@@ -1,7 +1,7 @@
 namespace Infraestructure.Welronexo.DTO.Request.Payment
 {
     /// <summary>
-    /// Filtro de facturas; las fechas van en formato dd/MM/yyyy y los filtros vacíos van nulos.
+    /// Invoice filter; dates go as dd/MM/yyyy and empty filters go as null.
     /// </summary>
     public class InvoiceRequestDTO
     {

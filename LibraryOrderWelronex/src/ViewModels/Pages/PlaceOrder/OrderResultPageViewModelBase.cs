@@ -5,8 +5,8 @@ namespace LibraryOrder.Welronex.ViewModels.Pages.PlaceOrder
 {
     /// <summary>
     /// Modal opened by the welronexe home with the parameters of a finished order flow; it shows the
-    /// value that came under its key. The first commit holds no code for that flow, so nothing
-    /// more is known of the value.
+    /// value that came under its key as it is: no code places or edits a welronexe order, so
+    /// nothing gives the value a type.
     /// </summary>
     public abstract class OrderResultPageViewModelBase : ViewModelBase
     {

@@ -39,8 +39,10 @@ namespace LibraryShared.ViewModels.Pages.MyQueries.WalletStatus
 
                 _advanceList = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(IsListEmpty));
             }
         }
+        public bool IsListEmpty => AdvanceList?.Count == 0;
         #endregion
 
         #region Constructor
