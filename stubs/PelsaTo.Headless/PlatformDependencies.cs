@@ -1,10 +1,14 @@
 // Stand-in for the Android head's implementations of LibraryShared's platform interfaces: analytics events are
-// printed, files go to the app data folder, the hub navigation and the sign-out are done through Prism.
+// printed, files go to the app data folder, the hub navigation and the sign-out are done through Prism;
+// signing out also does the project's own account logout and drops the stored account sync date.
 using System;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using Common.Base.Enum;
+using Domain.Base.Services.PortalLogin;
+using Domain.Cemento.Services;
 using LibraryShared.Classes.Dependencies;
 using Prism;
 using Prism.Ioc;
@@ -61,6 +65,8 @@ namespace PelsaTo.Headless
 
         public void Logout()
         {
+            Session.Get<IAccountService>().Logout();
+            Session.Get<IUpdateDatesService>().DeleteForUpdateDate(UpdateDatesEnum.PURCHASE);
             Session.Clear();
             Navigate("/LoginPage");
         }

@@ -169,7 +169,7 @@ namespace PelsaTo.Headless
         {
             var items = new List<Item>();
             foreach (var page in chain)
-                if (NavigationPage.GetTitleView(page) is View title)
+                if (NavigationPage.GetHasNavigationBar(page) && NavigationPage.GetTitleView(page) is View title)
                     Walk(title, 1, items);
             Walk(chain.Last(), 1, items);
             return items;

@@ -349,6 +349,8 @@ namespace PelsaTo.Tests
                 var end = Pickup(app);
                 Assert.Matches(@"^45\d{8}$", Number(end));
                 Assert.Contains("$ 4.795.700", end);
+                // The page hides the navigation bar and draws the greeting header itself, once.
+                Assert.Single(Lines(end), "Hola, Ana *");
 
                 Assert.DoesNotContain("[error]", app.Send("tap 9"));
                 var rated = Run(app, "type Comentarios=Todo bien", "tap ENVIAR");

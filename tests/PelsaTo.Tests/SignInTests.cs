@@ -27,7 +27,7 @@ namespace PelsaTo.Tests
         }
 
         [Fact]
-        public void Logging_out_asks_first_cancel_keeps_the_session_and_accept_returns_to_sign_in()
+        public void Logging_out_asks_first_cancel_keeps_the_session_and_accept_returns_to_sign_in_for_another_user()
         {
             using var app = new AppSession();
             app.SignIn();
@@ -36,7 +36,12 @@ namespace PelsaTo.Tests
             Assert.Contains("== MasterPage ", app.Send("tap Cancelar"));
             app.Send("tap Cerrar sesión");
             Assert.Contains("== LoginPage ", app.Send("tap Aceptar"));
-            Assert.Contains("Hola, Luis", app.SignIn("luis.mora@andina.example", "Consulta2024*"));
+            // Ana's accounts were fetched at her sign-in; the next user is offered only his own.
+            Assert.Contains("Hola, Carlos", app.SignIn("carlos.ruiz@ferreconstructor.example", "Ferre2024*"));
+            foreach (var command in new[] { "tap Cemento", "tab Haz tu pedido" })
+                if (app.Send(command).Contains("[ACEPTAR]"))
+                    app.Send("tap ACEPTAR");
+            Assert.Contains("- FERRETERIA EL CONSTRUCTOR *", app.Send("tap Seleccionar"));
         }
 
         [Fact]

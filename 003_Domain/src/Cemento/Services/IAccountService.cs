@@ -14,5 +14,6 @@ namespace Domain.Cemento.Services
         AccountModel GetAccountByCode(string code);
         AccountModel GetAccountParent();
         List<AccountModel> GetAccounts();
+        void Logout();
     }
 }
