@@ -21,10 +21,16 @@ namespace PelsaTo.Tests
         {
             var app = new AppSession();
             app.SignIn(user, password);
+            OrderTab(app);
+            return app;
+        }
+
+        /// <summary>From the hub, Cement and its order tab, closing the notices shown on the way.</summary>
+        internal static void OrderTab(AppSession app)
+        {
             foreach (var command in new[] { "tap Cemento", "tab Haz tu pedido" })
                 if (app.Send(command).Contains("[ACEPTAR]"))
                     app.Send("tap ACEPTAR");
-            return app;
         }
 
         static string Run(AppSession app, params string[] commands)

@@ -38,9 +38,7 @@ namespace PelsaTo.Tests
             Assert.Contains("== LoginPage ", app.Send("tap Aceptar"));
             // Ana's accounts were fetched at her sign-in; the next user is offered only his own.
             Assert.Contains("Hola, Carlos", app.SignIn("carlos.ruiz@ferreconstructor.example", "Ferre2024*"));
-            foreach (var command in new[] { "tap Cemento", "tab Haz tu pedido" })
-                if (app.Send(command).Contains("[ACEPTAR]"))
-                    app.Send("tap ACEPTAR");
+            CementOrderTests.OrderTab(app);
             Assert.Contains("- FERRETERIA EL CONSTRUCTOR *", app.Send("tap Seleccionar"));
         }
 
