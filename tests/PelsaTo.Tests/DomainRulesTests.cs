@@ -61,6 +61,14 @@ namespace PelsaTo.Tests
             lines = _order.InsertProducts(builder, catalogue, 3, out quotaShort, out _, out _, out _);
             Assert.Equal(new[] { ("VOLUMEN", 100L) }, lines.Select(l => (l.NegociationType, l.Quantity)));
             Assert.Equal(("50", false), (quota.cantidadnegociacion, quotaShort));
+
+            // With no standard presentation the rest goes to a standard copy of the first one,
+            // and the negotiated line keeps its negotiation.
+            quota.cantidadnegociacion = "40";
+            product.presentaciones.RemoveAt(0);
+            lines = _order.InsertProducts(builder, catalogue, 4, out _, out _, out _, out _);
+            Assert.Equal(new[] { ("VOLUMEN", 40L, "NEG-5003"), ("ESTANDAR", 60L, "") }, lines.Select(l => (l.NegociationType, l.Quantity, l.Presentation.negociacion)));
+            Assert.Equal("NEG-5003", quota.negociacion);
         }
 
         [Fact]

@@ -427,7 +427,7 @@ namespace Domain.Cemento.Coordinator
                 else
                 {
                     // listProducts must not be empty here.
-                    product.Presentation = listProducts[0];
+                    product.Presentation = listProducts[0].Clone();
                     product.Presentation.negociacion = string.Empty;
                     product.Presentation.tiponegociacion = NegotiationTypeEnum.ESTANDAR.Name;
                     product.NegociationType = NegotiationTypeEnum.ESTANDAR.Name;

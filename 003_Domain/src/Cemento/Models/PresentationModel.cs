@@ -36,6 +36,11 @@ namespace Domain.Cemento.Models
 
         public List<ComboItemModel> Combo { get; set; }
 
+        public PresentationModel Clone()
+        {
+            return (PresentationModel)MemberwiseClone();
+        }
+
         public override string ToString()
         {
             return string.Format("{0}", descripcion);
