@@ -1,13 +1,11 @@
 // Stand-in for the Android head's implementations of LibraryShared's platform interfaces: analytics events are
 // printed, files go to the app data folder, the hub navigation and the sign-out are done through Prism;
-// signing out also does the project's own account logout and drops the stored account sync date.
+// signing out also does the project's own account logout.
 using System;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using Common.Base.Enum;
-using Domain.Base.Services.PortalLogin;
 using Domain.Cemento.Services;
 using LibraryShared.Classes.Dependencies;
 using Prism;
@@ -66,7 +64,6 @@ namespace PelsaTo.Headless
         public void Logout()
         {
             Session.Get<IAccountService>().Logout();
-            Session.Get<IUpdateDatesService>().DeleteForUpdateDate(UpdateDatesEnum.PURCHASE);
             Session.Clear();
             Navigate("/LoginPage");
         }

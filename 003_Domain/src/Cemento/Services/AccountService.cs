@@ -208,11 +208,12 @@ namespace Domain.Cemento.Services
 
         /// <summary>
         /// Clears the order, the products and the accounts, then removes the user. The in-memory
-        /// account cache is left as is.
+        /// account cache is emptied too.
         /// </summary>
         public void Logout()
         {
             ClearData();
+            UserAccountsHelper.ClearData(true);
             _userRepo.DeleteAll();
         }
 
