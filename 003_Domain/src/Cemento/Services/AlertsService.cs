@@ -54,9 +54,11 @@ namespace Domain.Cemento.Services
 
             var originResponse = await _orderRepository.GetPromiseOrigin(originRequestDTO);
 
-            // Only the first origin is used. An empty list makes origin null, and the lines that
-            // follow throw.
-            var origin = originResponse.Details.FirstOrDefault();
+            // Only the first origin is used. Without an origin there is nothing to ask for, and an
+            // empty response is returned.
+            var origin = originResponse.Details?.FirstOrDefault();
+            if (origin == null)
+                return new NoveltyAlertsResponseModel { ProductAlerts = new ProductAlertsModel[0], AlertPriority = new AlertMessageModel[0] };
 
             var alertsRequest = new NoveltyAlertsRequestModel()
             {
