@@ -339,9 +339,9 @@ namespace Domain.Cemento.Services
             }
             catch (Exception ex)
             {
-                ShowExceptionMessage.Invoke(ex,
+                ShowExceptionMessage?.Invoke(ex,
                     CementoConstants.ErrorUpdatelRequest,
-                    string.Format(CementoConstants.ErrorUpdateDetail, LastAvailabilityResponse.Header.OrderNumber, DateTime.Today, ex.Message));
+                    string.Format(CementoConstants.ErrorUpdateDetail, LastAvailabilityResponse?.Header?.OrderNumber ?? _currentOrderDetail?.Header?.OrderNumber, DateTime.Today, ex.Message));
             }
         }
 
