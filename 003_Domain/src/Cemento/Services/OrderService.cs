@@ -276,7 +276,7 @@ namespace Domain.Cemento.Services
                         pp = prod.presentaciones.Where(pr => pr.codigo.ToString() == codeProduct).FirstOrDefault();
                         if (pp != null)
                         {
-                            product = new ProductModel { nombre = prod.nombre, IsCombo = prod.IsCombo, Id = prod.Id };
+                            product = new ProductModel { nombre = prod.nombre, IsCombo = prod.IsCombo, Id = prod.Id, Categoria = prod.Categoria };
                             product.presentaciones = new List<PresentationModel> { pp };
                             break;
                         }
@@ -801,7 +801,7 @@ namespace Domain.Cemento.Services
                 foreach (var product in orderCoordinator.Products)
                 {
                     product.ProductPrice = pricesResponse.Count > 0
-                    ? pricesResponse.FindAll(xx => { return xx.IdInView == product.IdInView; }).FirstOrDefault().PriceResponseDet : new List<ProductPriceDataResponseModel>();
+                    ? pricesResponse.FindAll(xx => { return xx.IdInView == product.IdInView; }).FirstOrDefault()?.PriceResponseDet ?? new List<ProductPriceDataResponseModel>() : new List<ProductPriceDataResponseModel>();
                 }
                 return pricesResponse;
             }
