@@ -113,7 +113,7 @@ namespace Domain.Request.MinimumOrder
 
             var requestVehicleGrouping = new VehicleGroupingRequestDTO
             {
-                isNewOrder = true,
+                isNewOrder = false,
                 ProductList = new List<VehicleGroupingProductRequestDTO>(),
                 BolRestriction = new List<double>(),
                 BulkRestriction = new List<double>()
