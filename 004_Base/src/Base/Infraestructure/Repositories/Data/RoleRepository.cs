@@ -63,6 +63,17 @@ namespace Base.Infraestructure.Repositories.Data
             return Table.Where(t => t.ApplicationId.ToUpper() == applicationId.ToUpper()).ToList();
         }
 
+        private RoleEntity GetByNullSectionIdAndApplicationIdAndNit(string applicationId, string Nit)
+        {
+            RoleEntity role = null;
+            lock (BaseDataRepository.Locker)
+            {
+                applicationId = applicationId?.ToLower();
+                role = Table.FirstOrDefault(r => r.ApplicationId.ToLower() == applicationId && r.SectionId == null && r.Nit == Nit);
+            }
+            return role;
+        }
+
         /// <summary>
         /// Matches each incoming role by section, application and Nit, then updates the existing
         /// row or inserts a new one.
@@ -71,8 +82,10 @@ namespace Base.Infraestructure.Repositories.Data
         {
             foreach (var role in rolesEntity)
             {
-                // A null SectionId is looked up as 0.
-                var roleEntity = GetBySectionIdAndApplicationIdAndNit(role.SectionId.GetValueOrDefault(), role.ApplicationId, role.Nit);
+                // A null SectionId is looked up against stored rows whose SectionId is null.
+                var roleEntity = role.SectionId.HasValue
+                    ? GetBySectionIdAndApplicationIdAndNit(role.SectionId.Value, role.ApplicationId, role.Nit)
+                    : GetByNullSectionIdAndApplicationIdAndNit(role.ApplicationId, role.Nit);
                 if (roleEntity != null)
                 {
                     roleEntity.Name = role.Name;
