@@ -222,14 +222,14 @@ namespace Infraestructure.Base.Networking
             // parts[0] is the host, plus a port if one was given. The rest is rejoined as the
             // relative path.
             var parts = rgx.Replace(endpoint, "").Split('/');
-            // After validate the string given we can change the API connection if the $endpoint and the URL change
+            // After validate the string given we build the full address on the $endpoint domain, leaving the client's base address as it is
 
             var currentCompleteDomain = needsChange + parts[0];
-            _client.BaseAddress = new Uri(currentCompleteDomain);
+            var endpointBaseAddress = new Uri(currentCompleteDomain + "/");
 
-            // After the change of domain, return the remaining url for the service.
+            // Return the remaining url for the service, resolved against that domain.
 
-            return string.Join("/", parts.Skip(1));
+            return new Uri(endpointBaseAddress, string.Join("/", parts.Skip(1))).ToString();
         }
 
         /// <summary>
