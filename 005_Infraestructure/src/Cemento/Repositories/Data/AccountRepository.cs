@@ -176,6 +176,7 @@ namespace Infraestructure.Cemento.Repositories.Data
                 // The sort must match the one used by the list view so that index N here is the
                 // Nth row counted by GetTotal.
                 string sortBy = "ParentCode, Name";
+                string filtroFavorites = string.Empty;
                 string filtroAdresses = showAdresses ?
                     $@"UPPER(SearchType) = 'ZCTE' OR UPPER(SearchType) = 'ZCEM' OR UPPER(SearchType) = 'ZCDE'" :
                     $@"UPPER(SearchType) = 'ZCTE' OR UPPER(SearchType) = 'ZCEM'";
@@ -185,6 +186,7 @@ namespace Infraestructure.Cemento.Repositories.Data
                     // Favourites keep ParentCode first so sub-accounts stay grouped, then most
                     // ordered first.
                     sortBy = "ParentCode, NumberOfOrders DESC";
+                    filtroFavorites = " AND NumberOfOrders > " + Constants.Base.GlobalConfig.NUM_FAVORITES_CRITERIA;
                 }
                 
                 if (string.IsNullOrEmpty(term))
@@ -193,13 +195,13 @@ namespace Infraestructure.Cemento.Repositories.Data
                     // the end the result is null.
                     txtSql =
                         string.Format(
-                            @"SELECT * FROM Account WHERE {0} ORDER BY " + sortBy + " LIMIT {1},1", filtroAdresses, index);
+                            @"SELECT * FROM Account WHERE ({0})" + filtroFavorites + " ORDER BY " + sortBy + " LIMIT {1},1", filtroAdresses, index);
                 }
                 else
                 {
                     txtSql =
                         string.Format(
-                            @"SELECT * FROM Account WHERE ({0}) AND (Name LIKE ?  OR Client LIKE ? OR NIT LIKE ?) ORDER BY " + sortBy + " LIMIT {1},1", filtroAdresses, index);
+                            @"SELECT * FROM Account WHERE ({0}) AND (Name LIKE ?  OR Client LIKE ? OR NIT LIKE ?)" + filtroFavorites + " ORDER BY " + sortBy + " LIMIT {1},1", filtroAdresses, index);
                 }
 
                 var terminoCompleto = string.Format("%{0}%", term);
