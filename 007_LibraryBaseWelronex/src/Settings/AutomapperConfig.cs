@@ -238,7 +238,7 @@ namespace LibraryBase.Welronex.Settings
                             .MapFrom(m => m.SegmentoDosInicio))
                     .ForMember(dest => dest.SegmentTwoEnd,
                         src => src
-                            .MapFrom(m => m.SegmentoUnoFinal))
+                            .MapFrom(m => m.SegmentoDosFinal))
                     .ForMember(dest => dest.SegmentThreeStart,
                         src => src
                             .MapFrom(m => m.SegmentoTresInicio))

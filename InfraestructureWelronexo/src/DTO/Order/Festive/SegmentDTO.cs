@@ -14,6 +14,7 @@ namespace Infraestructure.Welronexo.DTO.Order.Festive
         public string SegmentoUnoInicio { get; set; }
         public string SegmentoUnoFinal { get; set; }
         public string SegmentoDosInicio { get; set; }
+        public string SegmentoDosFinal { get; set; }
         public string SegmentoTresInicio { get; set; }
         public string SegmentoTresFinal { get; set; }
         public string SegmentoCuartoInicio { get; set; }
