@@ -12,18 +12,18 @@ namespace PelsaTo.Tests
     public class CementConsultTests
     {
         /// <summary>Signs in, enters the Cement section past its alert and opens the consult tab.</summary>
-        static string OpenConsult(AppSession app)
+        static string OpenConsult(AppSession app, string user = "ana.gomez@andina.example", string password = "Andina2024*")
         {
-            app.SignIn();
+            app.SignIn(user, password);
             app.Send("tap Cemento");
             app.Send("tap ACEPTAR");
             return app.Send("tab Mis pedidos");
         }
 
         /// <summary>Opens the detail of an order found by its number.</summary>
-        static string OpenOrder(AppSession app, string number)
+        static string OpenOrder(AppSession app, string number, string user = "ana.gomez@andina.example", string password = "Andina2024*")
         {
-            OpenConsult(app);
+            OpenConsult(app, user, password);
             app.Send("tap Número de pedido");
             app.Send("type Número=" + number);
             app.Send("tap CONSULTAR");
@@ -150,6 +150,21 @@ namespace PelsaTo.Tests
             Assert.Contains("Tu pedido fue modificado con éxito.", app.Send("tap CONFIRMAR MODIFICACIÓN"));
             app.Send("tap ACEPTAR");
             Assert.Contains("Cemento Estructural Max x 42,5 kg\n    220\n", app.Send("tap 4500010004").Replace("\r", ""));
+        }
+
+        [Fact]
+        public void A_modification_past_the_negotiated_quota_is_refused_and_not_told_as_done()
+        {
+            using var app = new AppSession();
+            OpenOrder(app, "4500020001", "carlos.ruiz@ferreconstructor.example", "Ferre2024*");
+            app.Send("tap buttonEdit");
+            app.Send("type Cantidad=300");
+            app.Send("tap ACEPTAR");
+            app.Send("tap VERIFICAR DISPONIBILIDAD");
+            Assert.Contains("supera el cupo negociado disponible (50).", app.Send("tap CONFIRMAR MODIFICACIÓN"));
+            var after = app.Send("tap ACEPTAR");
+            Assert.Contains("== OrderNumberPage", after);
+            Assert.DoesNotContain("modificado con éxito", after);
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace Domain.Cemento.Services
         Task CancelLineOrder(OrderDetailModel model);
         Task CheckAvailability();
         Task CheckModify();
-        Task ModifyOrder();
+        Task<bool> ModifyOrder();
         void GetProductAndPresentation(string productToSearch, out PresentationModel presentation, out ProductModel product);
     }
 }

@@ -320,7 +320,7 @@ namespace Domain.Cemento.Services
             }
         }
 
-        public async Task ModifyOrder()
+        public async Task<bool> ModifyOrder()
         {
             GetRequestOrderUpdate();
 
@@ -328,6 +328,7 @@ namespace Domain.Cemento.Services
             {
                 var modifyResponse = await _orderService.ModifyOrder(LastAvailabilityResponse);
                 await ValidateModifyResponseAsync(modifyResponse);
+                return modifyResponse.ErrorMessage == null;
             }
             catch (WSValidationMessageException e)
             {
@@ -343,6 +344,8 @@ namespace Domain.Cemento.Services
                     CementoConstants.ErrorUpdatelRequest,
                     string.Format(CementoConstants.ErrorUpdateDetail, LastAvailabilityResponse?.Header?.OrderNumber ?? _currentOrderDetail?.Header?.OrderNumber, DateTime.Today, ex.Message));
             }
+
+            return false;
         }
 
         private async Task ValidateModifyResponseAsync(ModifyOrderResponseModel modifyResponse)

@@ -809,9 +809,9 @@ namespace VeldaNix.Cement.ViewModels.Pages
                 // ignoring case. The flag is passed on to the dispatch page.
                 product.IsGranel = product.Order.ProductDesc.ToUpper().Contains("GRANEL");
                 product.SelectedOrder = SelectedOrder;
-                // A global state id of 0 marks every line as canceled. This line also requires
-                // GlobalStatus to be set before the list is built.
-                product.IsCanceled = GlobalStatus.StateId == 0;
+                // A global state id of 0 marks every line as canceled. When GlobalStatus is not
+                // set, no line is marked canceled by it.
+                product.IsCanceled = GlobalStatus?.StateId == 0;
                 // Handlers are removed before they are added so that a mapped item never ends up
                 // with duplicate subscriptions.
                 product.Cancel -= CancelOrder;
@@ -1074,22 +1074,31 @@ namespace VeldaNix.Cement.ViewModels.Pages
 
             using (LoadingComponent.Show())
             {
-                // The stored order is deleted before the consulted one is saved, so the first
-                // order step starts from the repeated order alone.
-                _orderService.DeleteOrder();
+                try
+                {
+                    var order = _modifyOrderService.GetCurrentOrderDetail();
+                    var orderRepeat = await GetOrderRepeat(order.Header.OrderNumber);
 
-                var order = _modifyOrderService.GetCurrentOrderDetail();
-                var orderRepeat = await GetOrderRepeat(order.Header.OrderNumber);
+                    // The stored order is deleted before the consulted one is saved, so the first
+                    // order step starts from the repeated order alone.
+                    _orderService.DeleteOrder();
 
-                // Only the first order in the response is reused, along with the current unload
-                // type.
-                await _orderService.SaveOrderConsulted(orderRepeat.FirstOrDefault(), order.Header.UnLoadTypeDesc);
-                await NavigationService.SelectTabAsync("CementStepOnePage", null);
-                // The event is published after switching tabs so that the step-one page reloads
-                // from the saved order.
-                _evenAgregator.GetEvent<ReloadOrderEvent>().Publish();
-
-                IsBusy = false;
+                    // Only the first order in the response is reused, along with the current unload
+                    // type.
+                    await _orderService.SaveOrderConsulted(orderRepeat.FirstOrDefault(), order.Header.UnLoadTypeDesc);
+                    await NavigationService.SelectTabAsync("CementStepOnePage", null);
+                    // The event is published after switching tabs so that the step-one page reloads
+                    // from the saved order.
+                    _evenAgregator.GetEvent<ReloadOrderEvent>().Publish();
+                }
+                catch (Exception ex)
+                {
+                    await ExceptionHelper.Handle(ex, this);
+                }
+                finally
+                {
+                    IsBusy = false;
+                }
             }
         }
 
@@ -1134,11 +1143,14 @@ namespace VeldaNix.Cement.ViewModels.Pages
                 IsBusy = true;
                 using (LoadingComponent.Show())
                 {
-                    // Confirmation state is cleared before the request. The next screen therefore
-                    // sees the order as confirmed even while the call is still running.
+                    // Confirmation state is cleared only after the request went through; a
+                    // failure was already shown by the service.
+                    if (!await _modifyOrderService.ModifyOrder())
+                    {
+                        return;
+                    }
                     HasToConfirm = false;
                     IsConfirmed = !HasToConfirm;
-                    await _modifyOrderService.ModifyOrder();
                 }
 
                 _firebaseDependency.SendEvent("Consulta pedidos Cemento", AppCenterLogMessage.ConfirmEditTrackEvent);
