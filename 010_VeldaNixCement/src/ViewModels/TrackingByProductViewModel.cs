@@ -145,9 +145,9 @@ namespace VeldaNix.Cement.ViewModels
         /// <summary>
         /// A new command is built on each read, so raising DownloadRemissionEvent makes bindings
         /// fetch one that sees the current RemissionData. Executing it before RemissionData is set
-        /// throws on the null reference.
+        /// does nothing.
         /// </summary>
-        public ICommand DownloadRemissionEvent => new DelegateCommand(() => DownloadRemission?.Invoke(RemissionData.PdfUrl));
+        public ICommand DownloadRemissionEvent => new DelegateCommand(() => { if (RemissionData != null) DownloadRemission?.Invoke(RemissionData.PdfUrl); });
         public ICommand GoToGpsCommand => new DelegateCommand(() => GoToGps?.Invoke(this));
         #endregion
     }
