@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VeldaNix.Cement.Views.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OrderDetailPage : ContentPage
     {
         /// <summary>
