@@ -25,9 +25,9 @@ namespace VeldaNix.Welronex.Utils.Buttons
                     break;
 
                 case "today":
-                    // ParseExact throws on an InitHour not in "HH:mm", unlike the TryParseExact
-                    // used for confirmation.
-                    var orderDate = DateTime.ParseExact(order.Header.InitHour, "HH:mm", CultureInfo.InvariantCulture);
+                    // As for confirmation, an InitHour not in "HH:mm" leaves orderDate at MinValue
+                    // with time 00:00, so the three-hour check below fails and cancel is hidden.
+                    DateTime.TryParseExact(order.Header.InitHour, "HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out var orderDate);
                     // This is a substring test on one joined string, so a state such as "POR
                     // CONFIRMAR" or "NORMAL" passes, and so does any fragment of the phrase.
                     if (!"POR CONFIRMAR POR DESPACHAR REVISION NORMAL".Contains(order.Header.State.ToUpper())
