@@ -169,7 +169,7 @@ namespace VeldaNix.Welronex.ViewModels.Pages
 			}
 			catch (Exception)
 			{
-				((InfoLocationPage)PageUtilities.GetCurrentPage(Xamarin.Forms.Application.Current.MainPage)).MixerMap
+				(PageUtilities.GetCurrentPage(Xamarin.Forms.Application.Current.MainPage) as InfoLocationPage)?.MixerMap
 				.MoveToRegion(Xamarin.Forms.GoogleMaps.MapSpan.FromCenterAndRadius(new Xamarin.Forms.GoogleMaps.Position(4.6482975, -74.107807),
 				Xamarin.Forms.GoogleMaps.Distance.FromMeters(500)), true);
 			}
