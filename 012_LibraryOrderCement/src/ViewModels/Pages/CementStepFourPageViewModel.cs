@@ -139,7 +139,9 @@ namespace LibraryOrder.Cement.ViewModels.Pages
                 combos.ForEach(combo => combo.Quantity = product.Quantity * combo.CompNumber);
                 productViewModel.Combo = new ObservableCollection<ComboViewModel>(combos);
 
-                productViewModel.DeliveryDate = DateTime.Parse(_listOfDates.FirstOrDefault(x => int.Parse(x.IdInView) == product.Id).DeliveryDate);
+                var dateEntry = _listOfDates.FirstOrDefault(x => int.Parse(x.IdInView) == product.Id);
+                if (dateEntry != null)
+                    productViewModel.DeliveryDate = DateTime.Parse(dateEntry.DeliveryDate);
                 productViewModel.ChangeDeliveryDate += ChangeProductDate;
 
                 ProductsList.Add(productViewModel);
