@@ -380,10 +380,13 @@ namespace LibraryOrder.Cement.ViewModels.Pages
                 {
                     try
                     {
-                        await GetProductsAsync();
+                        var countProducts = await GetProductsAsync();
 
-                        await NavigationService.NavigateAsync("CementStepTwoPage", reloadParameter);
-                        return true;
+                        if (countProducts > 0)
+                        {
+                            await NavigationService.NavigateAsync("CementStepTwoPage", reloadParameter);
+                            return true;
+                        }
                     }
                     catch (Exception ex)
                     {
