@@ -251,9 +251,9 @@ namespace LibraryOrder.Cement.ViewModels.Pages
         }
         void AutoValidatePayment()
         {
-            // Auto-selects the payment condition when only one is offered. Unlike
-            // AutoValidateDownload, this assumes _creditTypes has been loaded.
-            if (_creditTypes.Count() == 1)
+            // Auto-selects the payment condition when only one is offered. Like
+            // AutoValidateDownload, this is a no-op when _creditTypes was never loaded.
+            if (_creditTypes?.Count() == 1)
             {
                 PaymentConditionSelected = _creditTypes.FirstOrDefault().Description.Trim();
                 ValidatePaymentSelected();
