@@ -404,8 +404,8 @@ namespace LibraryOrder.Cement.ViewModels.Pages.EndOrder
                 _ = NavigationService.GoBackAsync(goBackParameters, useModalNavigation: true);
         }
         /// <summary>
-        /// Loads the order's tracking data, then opens the first scheduling step. Only
-        /// GeneralException is caught; other exceptions escape the async void method.
+        /// Loads the order's tracking data, then opens the first scheduling step. GeneralException
+        /// is shown to the user; other exceptions go to the shared handler.
         /// </summary>
         async void ScheduleEvent()
         {
@@ -436,6 +436,10 @@ namespace LibraryOrder.Cement.ViewModels.Pages.EndOrder
             catch (GeneralException ex)
             {
                 await DialogsComponent.Alert(ex.Message, "Aceptar");
+            }
+            catch (Exception ex)
+            {
+                LibraryShared.Classes.Helpers.ExceptionHelper.Handle(ex, this);
             }
         }
         /// <summary>
