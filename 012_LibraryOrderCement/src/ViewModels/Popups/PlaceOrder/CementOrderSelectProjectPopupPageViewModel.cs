@@ -41,6 +41,7 @@ namespace LibraryOrder.Cement.ViewModels.Popups.PlaceOrder
         string _selectProjectTitle;
         bool showNoItemsFound;
         ICollection<ProjectViewModel> _projects;
+        readonly Dictionary<ProjectViewModel, AccountModel> _accountsByProject = new Dictionary<ProjectViewModel, AccountModel>();
 
         protected IMapper _mapper
         {
@@ -173,7 +174,8 @@ namespace LibraryOrder.Cement.ViewModels.Popups.PlaceOrder
         /// </summary>
         List<ProjectViewModel> SetupViewModels(IEnumerable<AccountModel> filteredProjects, bool fromPurchase = false)
         { 
-            var viewModels = _mapper.Map<List<ProjectViewModel>>(filteredProjects);
+            var accounts = filteredProjects.ToList();
+            var viewModels = _mapper.Map<List<ProjectViewModel>>(accounts);
             viewModels.ForEach(project =>
             {
                 var client = project.Client.Trim();
@@ -187,16 +189,21 @@ namespace LibraryOrder.Cement.ViewModels.Popups.PlaceOrder
                 project.Select += Project_Select;
             });
 
+            _accountsByProject.Clear();
+            for (var i = 0; i < viewModels.Count && i < accounts.Count; i++)
+            {
+                _accountsByProject[viewModels[i]] = accounts[i];
+            }
+
             return viewModels;
                        
         }
 
         async Task Project_Select(ProjectViewModel sender)
         {
-            // The match is made on Client alone, so when several accounts share a client the first
-            // one in AllAccounts is returned, whichever row was tapped. If nothing matches, null
-            // is passed back.
-            var selectedAccount = AllAccounts.FirstOrDefault(x => x.Client == sender.Client);
+            // The account the tapped row was mapped from is returned. Only if that row is unknown
+            // is the match made on Client alone. If nothing matches, null is passed back.
+            var selectedAccount = _accountsByProject.TryGetValue(sender, out var account) ? account : AllAccounts.FirstOrDefault(x => x.Client == sender.Client);
             var parameters = new NavigationParameters()
             {
                 {"SelectedProject",selectedAccount }
