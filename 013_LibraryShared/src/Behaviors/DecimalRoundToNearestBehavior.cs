@@ -53,11 +53,18 @@ namespace LibraryShared.Behaviors
         {
             var entry = (Entry)sender;
 
-            // Empty text is left as is, while text that is not numeric makes Convert.ToDecimal
-            // throw.
+            // Empty text is left as is, and so is text that is not numeric.
             if (!string.IsNullOrEmpty(entry.Text))
             {
-                var price = DecimalRound(DecimalRestriction, 2, entry.Text);
+                decimal price;
+                try
+                {
+                    price = DecimalRound(DecimalRestriction, 2, entry.Text);
+                }
+                catch (FormatException)
+                {
+                    return;
+                }
 
                 // The result is written using the current culture's format.
                 entry.Text = price.ToString();
