@@ -85,9 +85,10 @@ namespace LibraryShared.Classes.Components.Timer
 
         public void Cancel()
         {
-            // Cancel only sets a flag, so the timer ends on its next tick, and Action is not
+            // Cancel only sets flags, so the timer ends on its next tick, and Action is not
             // invoked for cancellation.
             IsCanceled = true;
+            IsRunning = false;
         }
     }
 }
