@@ -58,7 +58,7 @@ namespace LibraryShared.Classes.Helpers
                 {
                     Timestamp = DateTime.Now,
                     Tz = tz,
-                    TzOffset = GetGMTOffset(tz),
+                    TzOffset = GetGMTOffset(timeZone.Id),
                     AppName = string.Format("{0}", appName),
                     DataStrategyId = dataStrategyId,
                     Country = "Colombia",
