@@ -176,12 +176,13 @@ namespace LibraryShared.ViewModels.CustomViews
             {
                 try
                 {
-                    // Not awaited, so the try only catches what SendComments throws before its
-                    // first await.
-                    SendComments();
+                    // Awaited, so a failed comment send is caught here.
+                    await SendComments();
                 }
                 catch (Exception ex)
                 {
+                    ScoreCompleted = false;
+                    ExceptionHelper.Handle(ex, this);
                 }
             }
         }
