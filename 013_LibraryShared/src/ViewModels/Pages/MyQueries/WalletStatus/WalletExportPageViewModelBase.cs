@@ -5,7 +5,6 @@ using LibraryShared.Classes.Helpers;
 using Prism.Commands;
 using Prism.Navigation;
 using System;
-using System.Net;
 using System.Windows.Input;
 
 namespace LibraryShared.ViewModels.Pages.MyQueries.WalletStatus
@@ -56,14 +55,6 @@ namespace LibraryShared.ViewModels.Pages.MyQueries.WalletStatus
                     await _downloadHelper.DownloadFile(PDFEndPoint, _downloadHelper.OpenFilePDF);
                 }
             }
-            catch (WebException ex)
-            {
-                var errorResponse = ex.Response as HttpWebResponse;
-                if (errorResponse?.StatusCode == HttpStatusCode.NotFound)
-                {
-                    ExceptionHelper.Handle(ex, this);
-                }
-            }
             catch (Exception ex)
             {
                 ExceptionHelper.Handle(ex, this);
@@ -73,7 +64,7 @@ namespace LibraryShared.ViewModels.Pages.MyQueries.WalletStatus
 
         /// <summary>
         /// Mirrors DownloadPdf with the spreadsheet endpoint and opener, including the same
-        /// 404-only reporting rule.
+        /// error reporting.
         /// </summary>
         private async void DownloadXls()
         {
@@ -82,14 +73,6 @@ namespace LibraryShared.ViewModels.Pages.MyQueries.WalletStatus
                 using (LoadingComponent.Show())
                 {
                     await _downloadHelper.DownloadFile(XLSEndPoint, _downloadHelper.OpenFileXLS);
-                }
-            }
-            catch (WebException ex)
-            {
-                var errorResponse = ex.Response as HttpWebResponse;
-                if (errorResponse?.StatusCode == HttpStatusCode.NotFound)
-                {
-                    ExceptionHelper.Handle(ex, this);
                 }
             }
             catch (Exception ex)
