@@ -170,9 +170,9 @@ namespace LibraryShared.Cement.ViewModels.Pages.Scheduling.StepTwo
                     catch (Exception exception)
                     {
                         await ExceptionHelper.Handle(exception, this);
+                        return;
                     }
-                    // SelectedHour is replaced even when the lock or release call failed and was
-                    // only reported.
+                    // SelectedHour is replaced only when the lock or release call succeeded.
                     SelectedHour = hourToReplace;
                     var aditionalInformation = new Dictionary<string, string> { { "HourSelected", Newtonsoft.Json.JsonConvert.SerializeObject(SelectedHour.ToString()) } };
                     Common.Shared.Classes.Helpers.AppCenterAnalyticsHelper.RegisterEvent(Common.Shared.Classes.Helpers.TypeEvent.Viewed, "Agendamiento - Rango de hora seleccionado", aditionalInformation);
@@ -185,6 +185,7 @@ namespace LibraryShared.Cement.ViewModels.Pages.Scheduling.StepTwo
             base.Destroy();
             IsRunningLocalTimer = false;
             _timerComponent.Stop();
+            _timerComponent.Action -= UpateTimer;
             if (!_scheduleConfirmed)
             {
                 ChangeStateHourSegment(SelectedHour, true);
