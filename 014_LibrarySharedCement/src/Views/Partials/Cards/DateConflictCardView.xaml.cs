@@ -141,8 +141,12 @@ namespace LibraryShared.Cement.Views.Partials.Cards
                     // The label gets the day plus that culture's short month name.
                     var _cultureInformation = new System.Globalization.CultureInfo("es-CO");
                     // SelectedDate must be non-null and its DispatchDate must parse under es-CO,
-                    // or this throws.
-                    date.Text = DateTime.Parse(SelectedDate.DispatchDate, _cultureInformation).ToString("dd MMM", _cultureInformation);
+                    // or the label is cleared.
+                    var selected = SelectedDate;
+                    if (selected != null && DateTime.TryParse(selected.DispatchDate, _cultureInformation, System.Globalization.DateTimeStyles.None, out var dispatchDate))
+                        date.Text = dispatchDate.ToString("dd MMM", _cultureInformation);
+                    else
+                        date.Text = string.Empty;
                     break;
 
                 default:
