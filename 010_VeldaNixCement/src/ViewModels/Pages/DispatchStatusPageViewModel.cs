@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
-using System.Net;
 using AutoMapper;
 using Common.Base.Dependencies.Mapper;
 using Common.Base.Enum.Travel;
@@ -315,14 +314,6 @@ namespace VeldaNix.Cement.ViewModels.Pages
                 using (LoadingComponent.Show())
                 {
                     await _downloadHelper.DownloadFile(url, _downloadHelper.OpenFilePDF);
-                }
-            }
-            catch (WebException e)
-            {
-                var response = e.Response as HttpWebResponse;
-                if (response != null && response.StatusCode == HttpStatusCode.NotFound)
-                {
-                    await ExceptionHelper.Handle(e, this);
                 }
             }
             catch (Exception e)
