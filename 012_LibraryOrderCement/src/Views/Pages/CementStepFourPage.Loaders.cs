@@ -3,8 +3,8 @@ namespace LibraryOrder.Cement.Views.Pages
     public partial class CementStepFourPage
     {
         /// <summary>
-        /// The loader the page builder (.2 piece) sets up for the products list: each row is the
-        /// product card built by LoadProductItemTemplate (.4 piece).
+        /// The loader the page builder (CementStepFourPage.Layout.cs) sets up for the products list: each row is the
+        /// product card built by LoadProductItemTemplate (CementStepFourPage.ProductItemTemplate.cs).
         /// </summary>
         private sealed class ProductTemplateLoader
         {
@@ -17,7 +17,7 @@ namespace LibraryOrder.Cement.Views.Pages
 
         /// <summary>
         /// The combo rows of the product card: the compact row of Templates.ProductItemTemplate
-        /// (.5 piece), whose resources are looked up from this page.
+        /// (CementStepFourPage.ComboItemTemplate.cs), whose resources are looked up from this page.
         /// </summary>
         private object LoadComboItemTemplate() =>
             new Templates.ProductItemTemplate { parentValues = new object[] { this }, root = this }.LoadDataTemplate();

@@ -10,7 +10,7 @@ namespace LibraryOrder.Cement.Views.Pages
         {
             // Builds the XAML layout; named elements stay null until this runs.
             InitializeComponent();
-            // The combo rows of each product card are the row built by LoadDataTemplate (.5 piece).
+            // The combo rows of each product card are the row built by LoadDataTemplate (CementStepTwoPage.ComboItemTemplate.cs).
             Resources.Add("ComboItemTemplate", new DataTemplate(LoadDataTemplate));
         }
     }
