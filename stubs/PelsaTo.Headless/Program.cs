@@ -1,4 +1,4 @@
-// Stand-in for the Android head (002_PelsaToDroid) and the device: loads the App on a Xamarin.Forms platform
+// Stand-in for the Android head (PelsaTo.Droid) and the device: loads the App on a Xamarin.Forms platform
 // stand-in and works it through a text screen, one command a line on standard input (see Screen).
 using System;
 using System.Globalization;

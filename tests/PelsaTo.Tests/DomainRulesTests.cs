@@ -19,7 +19,7 @@ using Xunit;
 namespace PelsaTo.Tests
 {
     /// <summary>
-    /// The rules of 003 that building a Cement order rests on: the draft kept by OrderService (a static
+    /// The rules of Domain that building a Cement order rests on: the draft kept by OrderService (a static
     /// coordinator, so these tests stay in this one class), its totals, defaults and the minimum-load check.
     /// </summary>
     public class DomainRulesTests : IDisposable

@@ -37,7 +37,7 @@ using CementMaps = LibraryBase.Cement.Settings.AutomapperConfig;
 namespace PelsaTo.Tests
 {
     /// <summary>
-    /// The repositories of 004/005 on a local database file and on the backend stand-in (run in this process).
+    /// The repositories of Base and Infraestructure on a local database file and on the backend stand-in (run in this process).
     /// </summary>
     public class InfraestructureTests : IDisposable
     {
@@ -122,8 +122,8 @@ namespace PelsaTo.Tests
 
     /// <summary>
     /// The lower layers wired the way the App's convention scans wire them (every Repository and Service of
-    /// 004, 005 and 003 against its interfaces), on what the platform gives: a database file, preferences,
-    /// the network state and the mapper with the profiles of 006 and 003. Requests go to the backend stand-in.
+    /// Base, Infraestructure and Domain against its interfaces), on what the platform gives: a database file, preferences,
+    /// the network state and the mapper with the profiles of LibraryBase.Cement and Domain. Requests go to the backend stand-in.
     /// </summary>
     sealed class Layers : IUserPreferencesDependency, INetworkDependency, ITlsClientHandler, IMapperDependency, ISQLiteConnectionDependency, IDisposable
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Domain.Welronexo.Models.Order
 {
-    // Delivery options of a new order; the members are those the AutoMapper profile (007)
+    // Delivery options of a new order; the members are those the AutoMapper profile (LibraryBase.Welronex)
     // reads for the views.
     public class OptionGroupModel
     {

@@ -1,5 +1,5 @@
 namespace Domain.Welronexo.Models.ScoreExperience
 {
-    // Pairs of the AutoMapper profiles (007) that the app never calls: the type alone.
+    // Pairs of the AutoMapper profiles (LibraryBase.Welronex) that the app never calls: the type alone.
     public class ScoreExperienceWelronexoModel { }
 }

@@ -4,7 +4,7 @@ using LibraryShared.Enums;
 namespace LibraryOrder.Welronex.ViewModels.Domain
 {
     // Screen data of the delivery alternatives of a new order; the members are the ones the
-    // AutoMapper profile (007) fills.
+    // AutoMapper profile (LibraryBase.Welronex) fills.
     public class OptionGroupViewModel
     {
         public DateTime Date { get; set; }

@@ -2,7 +2,7 @@ using System;
 
 namespace Domain.Welronexo.Models.Order.Festive
 {
-    // Pairs of the AutoMapper profiles (007); the members are those the profile maps.
+    // Pairs of the AutoMapper profiles (LibraryBase.Welronex); the members are those the profile maps.
     public class SegmentAndScheduleModel
     {
         public string Segment { get; set; }

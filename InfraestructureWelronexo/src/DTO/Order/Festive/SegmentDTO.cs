@@ -2,7 +2,7 @@ using System;
 
 namespace Infraestructure.Welronexo.DTO.Order.Festive
 {
-    // Pairs of the AutoMapper profiles (007); the members are those the profile maps.
+    // Pairs of the AutoMapper profiles (LibraryBase.Welronex); the members are those the profile maps.
     public class SegmentAndScheduleDTO
     {
         public string Segmento { get; set; }
