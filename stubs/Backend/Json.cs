@@ -5,7 +5,7 @@ using System.Text.Json.Nodes;
 
 namespace Backend
 {
-    public static class J
+    public static class JsonBody
     {
         public static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 

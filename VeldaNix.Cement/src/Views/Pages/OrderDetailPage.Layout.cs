@@ -83,7 +83,7 @@ namespace VeldaNix.Cement.Views.Pages
             var payDetail = new Expander
             {
                 Header = new Label { Text = "Detalle del pago", Style = (Style)FindResource("SubTitleStyle") },
-                ContentTemplate = new DataTemplate(new i().LoadDataTemplate)
+                ContentTemplate = new DataTemplate(new PayDetailTemplate().LoadDataTemplate)
             };
             payDetail.SetBinding(Expander.IsExpandedProperty, "PayDetailIsExpanded");
             content.Children.Add(payDetail);

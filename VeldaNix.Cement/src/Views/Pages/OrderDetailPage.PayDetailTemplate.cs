@@ -3,7 +3,7 @@ using Xamarin.Forms;
 namespace VeldaNix.Cement.Views.Pages {
 	public partial class OrderDetailPage : ContentPage {
 
-		private sealed partial class i {
+		private sealed partial class PayDetailTemplate {
 
 			internal object LoadDataTemplate() {
 				var grid = new Grid {

@@ -142,8 +142,7 @@ namespace LibraryShared.Cement.Views.Partials.Cards
                     var _cultureInformation = new System.Globalization.CultureInfo("es-CO");
                     // SelectedDate must be non-null and its DispatchDate must parse under es-CO,
                     // or the label is cleared.
-                    var selected = SelectedDate;
-                    if (selected != null && DateTime.TryParse(selected.DispatchDate, _cultureInformation, System.Globalization.DateTimeStyles.None, out var dispatchDate))
+                    if (SelectedDate != null && DateTime.TryParse(SelectedDate.DispatchDate, _cultureInformation, System.Globalization.DateTimeStyles.None, out var dispatchDate))
                         date.Text = dispatchDate.ToString("dd MMM", _cultureInformation);
                     else
                         date.Text = string.Empty;

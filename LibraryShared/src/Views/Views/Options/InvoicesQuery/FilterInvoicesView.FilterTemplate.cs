@@ -10,7 +10,7 @@ namespace LibraryShared.Views.Views.Options.InvoicesQuery
 {
     public partial class FilterInvoicesView : ContentView
     {
-        private sealed partial class d
+        private sealed partial class FilterTemplate
         {
             internal object[] parentValues;
 

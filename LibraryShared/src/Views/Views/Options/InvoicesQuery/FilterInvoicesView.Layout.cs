@@ -77,7 +77,7 @@ namespace LibraryShared.Views.Views.Options.InvoicesQuery
             NameScope.SetNameScope(this, nameScope);
             ((INameScope)nameScope).RegisterName("filterInvoices", filterInvoices);
             ((INameScope)nameScope).RegisterName("SearchExpander", SearchExpander);
-            var loader = new d { parentValues = new object[] { SearchExpander, this } };
+            var loader = new FilterTemplate { parentValues = new object[] { SearchExpander, this } };
             SearchExpander.ContentTemplate = new DataTemplate(loader.LoadDataTemplate);
 
             Content = new Frame
