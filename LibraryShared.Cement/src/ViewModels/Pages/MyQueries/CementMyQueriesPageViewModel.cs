@@ -55,9 +55,9 @@ namespace LibraryShared.Cement.ViewModels.Pages.MyQueries
         public override async void Initialize(INavigationParameters parameters)
         {
             base.Initialize(parameters);
-            // When no enabled role exists for section 2 of this app, the user is sent to request
+            // When no enabled ConsultaA role exists for this app, the user is sent to request
             // the ConsultaA role. The analytics event below is then skipped.
-            var role = _applicationService.GetEnableRoleBySectionIdAndApplicationId(2, "CA31FB0D-EB1A-4D69-B94D-C5971735F656");
+            var role = _applicationService.GetEnableRoleBySectionIdAndApplicationId((int)RolesEnum.ConsultaA, "CA31FB0D-EB1A-4D69-B94D-C5971735F656");
             if (role == null)
             {
                 NavigationParameters parametersPermissions = new NavigationParameters
