@@ -6,7 +6,7 @@ namespace Base.Infraestructure.Repositories.Data
 {
     public interface IRoleRepository : IBaseCRUDRepository<RoleEntity>
     {
-        RoleEntity GetBySectionIdAndApplicationIdAndNit(int sectionId, string applicationId, string Nit);
+        RoleEntity GetBySectionIdAndApplicationIdAndNit(int? sectionId, string applicationId, string Nit);
         RoleEntity GetEnableBySectionIdAndApplicationIdAndNit(int sectionId, string applicationId, string Nit);
         RoleEntity GetEnableByApplicationIdAndNit(string applicationId, string nit);
         List<RoleEntity> GetRolesForAplication(string applicationId);

@@ -23,7 +23,7 @@ namespace Base.Infraestructure.Repositories.Data
         /// Metodo que busca un rol por SectionIde ApplicationId y Nit
         /// SectionID puede existir repetido en rol, por ello siempre se debe añadir ApplicatonId y Nit
         /// </summary>
-        public RoleEntity GetBySectionIdAndApplicationIdAndNit(int sectionId, string applicationId, string Nit)
+        public RoleEntity GetBySectionIdAndApplicationIdAndNit(int? sectionId, string applicationId, string Nit)
         {
             RoleEntity role = null;
             // Reads take the shared data lock so they do not overlap writes made through other
@@ -63,17 +63,6 @@ namespace Base.Infraestructure.Repositories.Data
             return Table.Where(t => t.ApplicationId.ToUpper() == applicationId.ToUpper()).ToList();
         }
 
-        private RoleEntity GetByNullSectionIdAndApplicationIdAndNit(string applicationId, string Nit)
-        {
-            RoleEntity role = null;
-            lock (BaseDataRepository.Locker)
-            {
-                applicationId = applicationId?.ToLower();
-                role = Table.FirstOrDefault(r => r.ApplicationId.ToLower() == applicationId && r.SectionId == null && r.Nit == Nit);
-            }
-            return role;
-        }
-
         /// <summary>
         /// Matches each incoming role by section, application and Nit, then updates the existing
         /// row or inserts a new one.
@@ -83,9 +72,7 @@ namespace Base.Infraestructure.Repositories.Data
             foreach (var role in rolesEntity)
             {
                 // A null SectionId is looked up against stored rows whose SectionId is null.
-                var roleEntity = role.SectionId.HasValue
-                    ? GetBySectionIdAndApplicationIdAndNit(role.SectionId.Value, role.ApplicationId, role.Nit)
-                    : GetByNullSectionIdAndApplicationIdAndNit(role.ApplicationId, role.Nit);
+                var roleEntity = GetBySectionIdAndApplicationIdAndNit(role.SectionId, role.ApplicationId, role.Nit);
                 if (roleEntity != null)
                 {
                     roleEntity.Name = role.Name;
