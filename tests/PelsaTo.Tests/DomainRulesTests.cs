@@ -158,6 +158,13 @@ namespace PelsaTo.Tests
             _order.DeliveryType = DeliveryTypeEnum.ENTREGA;
             _order.UnloadType = UnloadTypeEnum.GetUnoloadTypes().Last();
             _order.AddProduct(bags);
+            // A second full truck of the same bags a day later: rounding one date leaves the other's line alone.
+            var nextDay = new DeliveryProductModel
+            {
+                ProductType = "SACOS", Quantity = 400, Product = bags.Product, Presentation = bags.Presentation,
+                DeliveryDate = new DeliveryDateModel { DeliveryDate = day.AddDays(1).Ticks },
+            };
+            _order.AddProduct(nextDay);
             var messages = new List<string>();
             var check = _layers.Get<MinimumOrderService>();
             check.MinimumOrderObserver = new NewOrderToMinOrderDataTransformer(_orders);
@@ -169,12 +176,13 @@ namespace PelsaTo.Tests
             Assert.Equal((Messages.MinOrderInvalidMessage, "Te faltan 5 toneladas para completar el último vehículo."), (check.GetMinSizeMessage(), check.GetCompleteMessage()));
 
             check.ChangeProductQuantityCustom(check.GetProductOfDateSelected().Single(), "401");
+            check.ChangeProductQuantity(check.GetChargesByDate()[1].ProductList.Single(), "403");
             Assert.False(await check.Confirm(check.GetStateOfChangeButton()));
-            Assert.Equal("Este producto se vende en múltiplos de 2, por eso ajustamos la cantidad a 400 sacos.", messages.Single());
+            Assert.Equal(new[] { "Este producto se vende en múltiplos de 2, por eso ajustamos la cantidad a 400 sacos.", "Este producto se vende en múltiplos de 2, por eso ajustamos la cantidad a 402 sacos." }, messages);
             Assert.Equal((MinOrderStateEnum.Confirmed, Messages.MinOrderValidMessage), (check.GetStateOfChangeButton(), check.GetMinSizeMessage()));
 
             Assert.True(await check.Confirm(MinOrderStateEnum.Confirmed));
-            Assert.Equal(400, bags.Quantity);
+            Assert.Equal((400, 402), (bags.Quantity, nextDay.Quantity));
 
             _order.DeliveryType = DeliveryTypeEnum.RETIRA;
             Assert.False(await check.ValidateMinimumOrder());

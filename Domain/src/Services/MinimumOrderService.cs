@@ -371,7 +371,7 @@ namespace Domain.Services
             return false;
         }
 
-        private void GetQuantityMultiple(DeliveryProductModel deliveryProduct, double quantityParsed)
+        private void GetQuantityMultiple(DeliveryProductModel deliveryProduct, double quantityParsed, VehicleGroupingProductResponseModel vehicleProduct)
         {
             int multiple = int.Parse(deliveryProduct.Presentation.multiplo);
 
@@ -389,7 +389,7 @@ namespace Domain.Services
             // becomes 10 and never rounds down to 0.
             if (quantityMultiple < 1)
             {
-                ShowProductQuantityFixed(multiple, multiple, deliveryProduct);
+                ShowProductQuantityFixed(multiple, multiple, deliveryProduct, vehicleProduct);
                 return;
             }
                 
@@ -405,22 +405,22 @@ namespace Domain.Services
             {
                 double quantityResult = quantityFloor * multiple;
 
-                ShowProductQuantityFixed(quantityResult, multiple, deliveryProduct);
+                ShowProductQuantityFixed(quantityResult, multiple, deliveryProduct, vehicleProduct);
                 return;
             }
 
             double quantityResultSum = (quantityFloor + 1) * multiple;
 
-            ShowProductQuantityFixed(quantityResultSum, multiple, deliveryProduct);
+            ShowProductQuantityFixed(quantityResultSum, multiple, deliveryProduct, vehicleProduct);
 
             return;
         }
 
-        private void ShowProductQuantityFixed(double quantity, int multiple, DeliveryProductModel Product)
+        private void ShowProductQuantityFixed(double quantity, int multiple, DeliveryProductModel Product, VehicleGroupingProductResponseModel vehicleProduct)
         {
             string units = Product.ProductType;
             string message = string.Format(Messages.RoundQuantityWithMultiplier, multiple, quantity, units.ToLower());
-            SetQuantity(quantity, Product);
+            vehicleProduct.Quantity = quantity;
             ShowMessage?.Invoke(message, null);
         }
 
@@ -448,9 +448,8 @@ namespace Domain.Services
                 foreach (VehicleGroupingProductResponseModel vehicleProduct in vehicle.ProductList)
                 {
                     DeliveryProductModel productDelivery = MinimumOrderObserver.GetDeliveryProductModel(vehicleProduct.ProductCode);
-                    // Rounding writes through SetQuantity, which targets the selected date, so the
-                    // quantity read from this row may be written into another date's row.
-                    GetQuantityMultiple(productDelivery, vehicleProduct.Quantity);
+                    // The rounded quantity is written back into this row, on its own date.
+                    GetQuantityMultiple(productDelivery, vehicleProduct.Quantity, vehicleProduct);
                 }
             }
 
@@ -521,9 +520,9 @@ namespace Domain.Services
                 {
                     // The match needs the same dispatch date and the same first product type,
                     // because one dispatch date can appear once for bags and once for bulk. If
-                    // nothing matches, no date ends up selected.
+                    // nothing matches, the first date is selected.
                     VehicleGroupingResponseModel selectedPosition = _listVehicleGrouping?.FirstOrDefault(date => date.DispatchDate == datePositionSelected.DispatchDate
-                        && date.ProductList.First().ProductType == datePositionSelected.ProductList.First().ProductType);
+                        && date.ProductList.First().ProductType == datePositionSelected.ProductList.First().ProductType) ?? _listVehicleGrouping?.FirstOrDefault();
                     
 					if(selectedPosition != null)
                     {

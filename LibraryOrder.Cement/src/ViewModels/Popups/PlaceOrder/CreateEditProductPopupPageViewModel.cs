@@ -384,60 +384,54 @@ namespace LibraryOrder.Cement.ViewModels.Popups.PlaceOrder
         /// the presentation). Choosing a higher level resets the levels below it to the default
         /// label.
         /// </summary>
-        private async void ValidatePopUpSelector(INavigationParameters parameters)
+        private void ValidatePopUpSelector(INavigationParameters parameters)
         {
-            // The selection runs on a worker thread and is not awaited, so OnNavigatedTo continues
-            // before these property changes happen.
-            await Task.Run(
-                () =>
+            if (parameters.ContainsKey("ItemSelected"))
             {
-                if (parameters.ContainsKey("ItemSelected"))
+                var key = parameters.GetValue<string>("Key");
+                var itemSelected = parameters.GetValue<string>("ItemSelected");
+
+                switch (key)
                 {
-                    var key = parameters.GetValue<string>("Key");
-                    var itemSelected = parameters.GetValue<string>("ItemSelected");
+                    case "CementType":
+                        this.CementTypeSelected = itemSelected;
+                        // The cement type is kept upper-cased for lookups, while the bound
+                        // property keeps the label as it was shown.
+                        this._cementTypeSelected = itemSelected.ToUpper();
+                        this.ProductTypeSelected = this.GetDefaultSelectLabel();
+                        this.PresentationSelected = this.GetDefaultSelectLabel();
+                        this.SaveCementType();
+                        this.LoadProductTypeList();
 
-                    switch (key)
-                    {
-                        case "CementType":
-                            this.CementTypeSelected = itemSelected;
-                            // The cement type is kept upper-cased for lookups, while the bound
-                            // property keeps the label as it was shown.
-                            this._cementTypeSelected = itemSelected.ToUpper();
-                            this.ProductTypeSelected = this.GetDefaultSelectLabel();
-                            this.PresentationSelected = this.GetDefaultSelectLabel();
-                            this.SaveCementType();
-                            this.LoadProductTypeList();
+                        break;
+                    case "ProductType":
+                        this.ProductTypeSelected = itemSelected;
+                        this._productTypeTypeSelected = itemSelected.Trim().ToUpperInvariant();
+                        this.PresentationSelected = this.GetDefaultSelectLabel();
+                        // Products are matched by trimmed, upper-cased name, because the list
+                        // showed the names re-cased. If nothing matches, _mProductType is null
+                        // and SaveProductType will throw.
+                        this._mProductType = this._products.ProductsByType(this._cementTypeSelected).FirstOrDefault(x => x.nombre.Trim().ToUpperInvariant().Equals(this._productTypeTypeSelected));
 
-                            break;
-                        case "ProductType":
-                            this.ProductTypeSelected = itemSelected;
-                            this._productTypeTypeSelected = itemSelected.Trim().ToUpperInvariant();
-                            this.PresentationSelected = this.GetDefaultSelectLabel();
-                            // Products are matched by trimmed, upper-cased name, because the list
-                            // showed the names re-cased. If nothing matches, _mProductType is null
-                            // and SaveProductType will throw.
-                            this._mProductType = this._products.ProductsByType(this._cementTypeSelected).FirstOrDefault(x => x.nombre.Trim().ToUpperInvariant().Equals(this._productTypeTypeSelected));
+                        this.SaveProductType();
+                        this.LoadPresentationsType();
 
-                            this.SaveProductType();
-                            this.LoadPresentationsType();
-
-                            break;
-                        default:
-                            this.PresentationSelected = itemSelected;
-                            this._presentationTypeTypeSelected = itemSelected.ToUpper();
-                            // The presentation is matched case-insensitively by description,
-                            // because the list showed descriptions re-cased.
-                            this._mPresentationType = this._products.PresentationsByProductAndType(this._mProductType, this._cementTypeSelected).FirstOrDefault(x => x.descripcion.ToUpper() == this._presentationTypeTypeSelected.ToUpper());
-                            this.SavePresentationType();
-                            break;
-                    }
-
-                    // Any new selection clears the amount. That change goes through
-                    // OnPropertyChanged and disables both save buttons until a quantity is typed
-                    // again.
-                    this.AmountEntered = string.Empty;
+                        break;
+                    default:
+                        this.PresentationSelected = itemSelected;
+                        this._presentationTypeTypeSelected = itemSelected.ToUpper();
+                        // The presentation is matched case-insensitively by description,
+                        // because the list showed descriptions re-cased.
+                        this._mPresentationType = this._products.PresentationsByProductAndType(this._mProductType, this._cementTypeSelected).FirstOrDefault(x => x.descripcion.ToUpper() == this._presentationTypeTypeSelected.ToUpper());
+                        this.SavePresentationType();
+                        break;
                 }
-            });
+
+                // Any new selection clears the amount. That change goes through
+                // OnPropertyChanged and disables both save buttons until a quantity is typed
+                // again.
+                this.AmountEntered = string.Empty;
+            }
         }
 
         /// <summary>
